@@ -78,11 +78,11 @@ public class Link
 
 		if (!patch1.hasItem)
 		{
-			patch1.linkPoint = replacePatch.linkPoint;
+			points[0] = replacePatch.linkPoint;
 		}
 		else
 		{
-			patch2.linkPoint = replacePatch.linkPoint;
+			points[1] = replacePatch.linkPoint;
 		}
 	}
 }

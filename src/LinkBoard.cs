@@ -83,6 +83,11 @@ public class LinkBoard
 	//计算出一个推荐的可行解，在消除障碍物的过程中大多数时间都在调用这个函数
 	public bool recommand()
 	{
+		if (recommandLink != null && recommandLink.reportState(this) != LinkState.Available)
+		{
+			recommandLink = null;           // 用掉或不可连的提示不再保留
+		}
+
 		if (recommandLink == null)
 		{
 			// This local shadows the property; only the assignment below stores the result on the

@@ -274,6 +274,7 @@ public class LinkPointCache
             var linkPatch = linkBoard.getLinkPatchOfPoint(path.points[0]);
             pointLevelList[linkPatch.level - 1].throwPoint(link.points[0]);
             var oldDegree = linkPatch.degree;
+            linkPatch.degree = path.degree;
             linkBoard.updateDegree(link.points[0], true, path.degree, oldDegree);
 
             link.points[1] = path.points[1];
@@ -282,6 +283,7 @@ public class LinkPointCache
             linkPatch = linkBoard.getLinkPatchOfPoint(link.points[1]);
             pointLevelList[linkPatch.level - 1].throwPoint(link.points[1]);
             oldDegree = linkPatch.degree;
+            linkPatch.degree = path.degree;
             linkBoard.updateDegree(link.points[1], true, path.degree, oldDegree);
 
             link.degree = path.degree;
@@ -297,7 +299,7 @@ public class LinkPointCache
     /// <returns></returns>
     public Link generateFirstLevelLink(LinkBoard linkBoard)
     {
-        // Returns null when no pair links with degree 1; otherwise the first pair in list order,
+        // Returns null when no pair of one id links with degree 1; otherwise the first pair in list order,
         // and no point is removed.
         Link legalLink = null;
         bool throwLoop = false;
@@ -309,6 +311,10 @@ public class LinkPointCache
             for (int j = i + 1; j < this.pointWithItemList.offset; j++)
             {
                 LinkPoint targetP = pointWithItemList.pointList[j];
+                if (linkBoard.getLinkPatchOfPoint(targetP).itemId != linkPatch.itemId)
+                {
+                    continue;
+                }
                 var linkDesc = linkPatch.isLinkNormal(linkBoard, targetP, 1);
                 if (linkDesc.legal)
                 {

@@ -1,4 +1,3 @@
-using DataPacker;
 using UnityEngine;
 
 namespace com.bribevex.Common

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.bribevex.Data;
 using IFix.Core;
 
 namespace com.bribevex.Common

@@ -1,4 +1,5 @@
 using System;
+using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = System.Object;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using com.bribevex.SDK.UI;
+using com.bribevex.Context.UI;
 using UnityEngine;
 using Object = System.Object;
 

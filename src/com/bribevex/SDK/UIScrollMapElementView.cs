@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using com.bribevex.SDK.UI;
+using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.Events;
 

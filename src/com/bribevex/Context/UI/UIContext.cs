@@ -88,6 +88,7 @@ namespace com.bribevex.Context.UI
             CommandBinder.Bind(Singleton<UISignalManager>.Instance.ZhanLiChangePromptSignal).To<ZhanLiChangePromptCommand>();
             
             CommandBinder.Bind(Singleton<UISignalManager>.Instance.ShowOrHideSceneBackgroundSignal).To<ShowOrHideSceneBackgroundCommand>();
+            CommandBinder.Bind(Singleton<Game.GuangBo.GuangBoSignalManager>.Instance.GuangBoColumnSignal).To<Game.GuangBo.GuangBoColumnCommand>();
             
 
             // Message box views need their mediators bound here before they can be shown from

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.bribevex.Common;
 using com.bribevex.SDK.UI;
+using com.bribevex.SDK;
 using UnityEngine.EventSystems;
 using Object = UnityEngine.Object;
 

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using com.bribevex.SDK.UI;
+using com.bribevex.SDK;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Object = UnityEngine.Object;

@@ -283,8 +283,8 @@ namespace com.bribevex.Context.UI
             SortingLayerType layerType = StringUtils.ToEnum(Canvas.sortingLayerName, TypeUtils.GetEnumInvalid<SortingLayerType>());
             SortingLayerType sortingLayerType = layerType;
             //当前是弹框
-            if (UIDefine.OpenType.PopUp == UIData.Type && sortingLayerType >= SortingLayerType.NormalBg &&
-                sortingLayerType < SortingLayerType.POP && Singleton<UIModel>.Instance.ActiveUIViews.Count > 1)
+            if (UIDefine.OpenType.PopUp == UIData.Type && sortingLayerType >= SortingLayerType.Default &&
+                sortingLayerType < SortingLayerType.UIForeground && Singleton<UIModel>.Instance.ActiveUIViews.Count > 1)
             {
                 //对于Popup自动提升一个级别
                 for (int i = Singleton<UIModel>.Instance.ActiveUIViews.Count - 2; i >= 0; --i)
@@ -296,7 +296,7 @@ namespace com.bribevex.Context.UI
                     }
                     SortingLayerType otherSortingLayerType = StringUtils.ToEnum(uiLoadState.UIView.Canvas.sortingLayerName, TypeUtils.GetEnumInvalid<SortingLayerType>());
                     if (TypeUtils.IsEnumDefined(otherSortingLayerType) && TypeUtils.IsEnumDefined(otherSortingLayerType + 1) &&
-                        otherSortingLayerType >= SortingLayerType.NormalBg && otherSortingLayerType < SortingLayerType.POP)
+                        otherSortingLayerType >= SortingLayerType.Default && otherSortingLayerType < SortingLayerType.UIForeground)
                     {
                         sortingLayerType = otherSortingLayerType + 1;
                         break;
@@ -718,6 +718,11 @@ namespace com.bribevex.Context.UI
             {
                 // This has no bounds check, so an index outside the list throws, unlike GetParam.
                 return _params[index] is T;
+            }
+
+            public T GetParam<T>(int index)
+            {
+                return GetParam(index, default(T));
             }
 
             public T GetParam<T>(int index, T defaultValue)

@@ -1,3 +1,4 @@
+using com.bribevex.Common;
 using com.bribevex.SDK;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 

@@ -6,6 +6,7 @@ using com.bribevex.SDK.UI;
 using DG.Tweening;
 using System;
 using System.Collections;
+using RedPacket = com.bribevex.SDK.RedPacket;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.impl;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using com.bribevex.SDK.UI;
-using com.bribevex.Context.UI.OpenUICommand;
-using com.bribevex.Context.UI.CloseUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.CloseUICommand;
 
 using com.bribevex.Context.UI;
 using com.bribevex.Context.UI.BeginnerGuid;

@@ -3,7 +3,7 @@ using com.bribevex.ChannelSDK;
 using UnityEngine.UI;
 using UnityEngine;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.Common.Helper;
 using com.bribevex.Context.Game.Guide;
 using DG.Tweening;
@@ -694,7 +694,7 @@ namespace com.bribevex.Context.Game.Idiom
 		{
 			// The start button is lit and clickable only when clicking is allowed and at least one
 			// spin remains; otherwise it shows the gray sprite and ignores touches.
-			RSpriteLoader.SetSprite(this.StartTurnIcon, isCanClick && Model.RemainTimesTurntable > 0 ? SpriteId.BtnStartTurnLight : SpriteId.BtnStartTurnGray);
+			RSpriteLoader.SetSprite(this.StartTurnIcon, isCanClick && Model.RemainTimesTurntable > 0 ? SpriteId.Butten_ZhuanPan_LingQu1 : SpriteId.Butten_ZhuanPan_LingQu2);
 			this.StartTurnIcon.raycastTarget = isCanClick && Model.RemainTimesTurntable > 0;
 
 			LanguageManager.SetText(this.TurntableRemainTimes,

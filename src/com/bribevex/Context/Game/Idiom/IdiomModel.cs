@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;

@@ -3,6 +3,7 @@ using UnityEngine;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK.UI;
+using com.bribevex.SDK;
 
 
 namespace com.bribevex.Context.Game.Idiom

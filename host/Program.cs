@@ -1,0 +1,43 @@
+// The start: does the Unity player's part and no more. It creates the boot scene's root objects,
+// runs frames, and passes typed commands to the engine stand-in, printing the screen after each.
+using System;
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Idiom;
+using com.bribevex.Context.UI;
+using UnityEngine;
+
+// The level server is this machine's stand-in, never the address the code names.
+PathUtils.LinkLevelFilePath = Environment.GetEnvironmentVariable("LEVEL_URL")
+    ?? $"http://127.0.0.1:{Environment.GetEnvironmentVariable("LEVEL_SERVER_PORT") ?? "8230"}/GameTool/linkGame.htm?action=downLoadFile&fileName=stage_{{0}}.json";
+
+new GameObject("UIRoot").AddComponent<UIRoot>();
+new GameObject("IdiomRoot").AddComponent<IdiomRoot>();
+EnginePlayer.RunSeconds(1);
+Console.WriteLine(EnginePlayer.Show());
+Console.WriteLine("commands: click NAME | tile X Y | tap X Y | key K | wait SECONDS | show | quit");
+
+string line;
+while (!Application.isQuitting && (line = Console.ReadLine()) != null)
+{
+    var a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    if (a.Length == 0) continue;
+    switch (a[0])
+    {
+        case "click":
+            if (!EnginePlayer.Click(line.Trim().Substring(6))) Console.WriteLine("no such button: " + line.Trim().Substring(6));
+            break;
+        case "tile":
+            var tile = Singleton<IdiomModel>.Instance.CurGO?[int.Parse(a[1]), int.Parse(a[2])];
+            if (tile == null) Console.WriteLine("no tile there");
+            else EnginePlayer.Tap(tile, ManagerMediator.SceneCamera);
+            break;
+        case "tap": EnginePlayer.TapWorld(new Vector3(float.Parse(a[1]), float.Parse(a[2]), 0), ManagerMediator.SceneCamera); break;
+        case "key": EnginePlayer.PressKey(a[1]); break;
+        case "wait": EnginePlayer.RunSeconds(float.Parse(a[1])); break;
+        case "show": break;
+        case "quit": Application.Quit(); continue;
+        default: Console.WriteLine("unknown command"); continue;
+    }
+    EnginePlayer.RunFrame();
+    Console.WriteLine(EnginePlayer.Show());
+}

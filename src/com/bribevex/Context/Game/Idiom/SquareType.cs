@@ -1,0 +1,6 @@
+namespace com.bribevex.Context.Game.Idiom
+{
+    public enum SquareType
+    {
+    }
+}
