@@ -178,7 +178,12 @@ namespace UnityEngine
                 var found = root?.transform.Find(parts[1]);
                 return found != null && found.gameObject.activeInHierarchy ? found.gameObject : null;
             }
-            return Engine.SceneObjects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+            var go = Engine.SceneObjects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+            if (go != null) return go;
+            // Missing art: a named part of a world prefab the project doesn't ship is made as a child
+            // of the latest placeholder prefab instance in the world, as that prefab would hold it.
+            var holder = Engine.SceneObjects.LastOrDefault(g => g.isPlaceholder && g.activeInHierarchy && (g.transform.parent == null || !g.transform.parent.gameObject.isPlaceholder) && g.GetComponentInParent<Canvas>() == null);
+            return holder?.transform.Find(name)?.gameObject;
         }
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);

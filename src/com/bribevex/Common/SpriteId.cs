@@ -379,5 +379,11 @@ namespace com.bribevex.Common
         /// above change.
         /// </summary>
         Image_QiuQiu_ZhuanPan_CaiDeng = 357,
+        YingXiaoDeKaiAN3,
+        YingXiaoDeGuanAN4,
+        ZhenDongDeJianTou4,
+        ZhenDongDeJianTou5,
+        BtnStartTurnLight,
+        BtnStartTurnGray,
     }
 }

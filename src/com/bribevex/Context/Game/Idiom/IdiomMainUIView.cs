@@ -694,7 +694,7 @@ namespace com.bribevex.Context.Game.Idiom
 		{
 			// The start button is lit and clickable only when clicking is allowed and at least one
 			// spin remains; otherwise it shows the gray sprite and ignores touches.
-			RSpriteLoader.SetSprite(this.StartTurnIcon, isCanClick && Model.RemainTimesTurntable > 0 ? SpriteId.Butten_ZhuanPan_LingQu1 : SpriteId.Butten_ZhuanPan_LingQu2);
+			RSpriteLoader.SetSprite(this.StartTurnIcon, isCanClick && Model.RemainTimesTurntable > 0 ? SpriteId.BtnStartTurnLight : SpriteId.BtnStartTurnGray);
 			this.StartTurnIcon.raycastTarget = isCanClick && Model.RemainTimesTurntable > 0;
 
 			LanguageManager.SetText(this.TurntableRemainTimes,

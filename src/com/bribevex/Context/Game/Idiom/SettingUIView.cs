@@ -46,8 +46,8 @@ namespace com.bribevex.Context.Game.Idiom
         /// </summary>
         public void SettingInit()
         {
-            RSpriteLoader.SetSprite(img_Sound, ManagerMediator.GameRecord.System.IsSoundEffectOn ? SpriteId.Butten_QiuQiu_ShengYin1 : SpriteId.Butten_QiuQiu_ShengYin2);
-            RSpriteLoader.SetSprite(img_Vibration, ManagerMediator.GameRecord.System.IsShakeEffectOn ? SpriteId.Butten_QiuQiu_ZhenDong1 : SpriteId.Butten_QiuQiu_ZhenDong2);
+            RSpriteLoader.SetSprite(img_Sound, ManagerMediator.GameRecord.System.IsSoundEffectOn ? SpriteId.YingXiaoDeKaiAN3 : SpriteId.YingXiaoDeGuanAN4);
+            RSpriteLoader.SetSprite(img_Vibration, ManagerMediator.GameRecord.System.IsShakeEffectOn ? SpriteId.ZhenDongDeJianTou4 : SpriteId.ZhenDongDeJianTou5);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace com.bribevex.Context.Game.Idiom
             ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);
             ManagerMediator.GameRecord.System.IsSoundEffectOn = !ManagerMediator.GameRecord.System.IsSoundEffectOn;
             ManagerMediator.GameRecord.SaveSystem();
-            RSpriteLoader.SetSprite(img_Sound, ManagerMediator.GameRecord.System.IsSoundEffectOn ? SpriteId.Butten_QiuQiu_ShengYin1 : SpriteId.Butten_QiuQiu_ShengYin2);
+            RSpriteLoader.SetSprite(img_Sound, ManagerMediator.GameRecord.System.IsSoundEffectOn ? SpriteId.YingXiaoDeKaiAN3 : SpriteId.YingXiaoDeGuanAN4);
         }
 
         public void VibrationEvent()
@@ -87,7 +87,7 @@ namespace com.bribevex.Context.Game.Idiom
             ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);
             ManagerMediator.GameRecord.System.IsShakeEffectOn = !ManagerMediator.GameRecord.System.IsShakeEffectOn;
             ManagerMediator.GameRecord.SaveSystem();
-            RSpriteLoader.SetSprite(img_Vibration, ManagerMediator.GameRecord.System.IsShakeEffectOn ? SpriteId.Butten_QiuQiu_ZhenDong1 : SpriteId.Butten_QiuQiu_ZhenDong2);
+            RSpriteLoader.SetSprite(img_Vibration, ManagerMediator.GameRecord.System.IsShakeEffectOn ? SpriteId.ZhenDongDeJianTou4 : SpriteId.ZhenDongDeJianTou5);
         }
     }
 }
