@@ -127,6 +127,9 @@ namespace UnityEngine
             }
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObjectValue = this;
+            // As Unity's serializer does, a serialized curve field is never null (an empty curve).
+            foreach (var f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                if (f.FieldType == typeof(AnimationCurve) && f.GetValue(c) == null) f.SetValue(c, new AnimationCurve());
             components.Add(c);
             if (activeInHierarchy) Engine.ActivateComponent(c);
             return c;

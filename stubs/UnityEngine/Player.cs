@@ -98,6 +98,7 @@ namespace UnityEngine
                     if (c is UI.Image img && img.enabled && img.sprite != null) line += $" <{img.sprite.name}>";
                 }
                 if (go.components.Any(c => c is IPointerClickHandler || c is IPointerDownHandler)) line += " (button)";
+                if (t.localEulerAngles.z != 0) line += $" (turned {t.localEulerAngles.z:0.#}°)";
                 if (line != "") sb.AppendLine("  " + path + ":" + line);
                 ShowChildren(t, path + "/", sb);
             }

@@ -146,8 +146,8 @@ namespace UnityEngine
     {
         // Hits the nearest enabled box collider, of an active object, that the ray (along +z) passes
         // through; of equally near ones, the one whose centre is nearest the ray. The root of a
-        // placeholder prefab's instance in the world answers with a collider (made on first lookup),
-        // as the prefab would have one.
+        // placeholder prefab's instance in the world that carries a script (a tile, a character)
+        // answers with a collider (made on first lookup), as the prefab would have one; effects don't.
         public static bool Raycast(Ray ray, out RaycastHit hit)
         {
             hit = default;
@@ -155,7 +155,7 @@ namespace UnityEngine
             foreach (var go in Engine.SceneObjects.ToArray())
             {
                 if (!go.activeInHierarchy) continue;
-                if (go.isPlaceholder && go.isInstanceRoot && go.GetComponentInParent<Canvas>() == null) go.GetComponent<BoxCollider>();
+                if (go.isPlaceholder && go.isInstanceRoot && go.GetComponentInParent<Canvas>() == null && go.GetComponents<MonoBehaviour>().Length > 0) go.GetComponent<BoxCollider>();
                 foreach (var box in go.GetComponents<BoxCollider>())
                 {
                     if (!box.enabled) continue;

@@ -49,7 +49,7 @@ namespace com.bribevex.Context.UI
         public RectTransform Content;
 
         /// <summary>
-        /// Binds up to three labels (indices 0 to 2); pieces beyond that are not shown.
+        /// Binds two labels (WarningTipText0 and WarningTipText1); pieces beyond that are not shown.
         /// </summary>
         [AutoUIInject("Panel/Scroll View/Viewport/Content/WarningTipText?", 0, 2)]
         public Text[] WarningTipTexts;
@@ -71,7 +71,7 @@ namespace com.bribevex.Context.UI
                 LogManager.LogError("LanguageIds not type: ", type, "  please add!!");
                 return;
             }
-            // For example "A|B" gives two pieces: labels 0 and 1 are shown, label 2 is hidden.
+            // For example "A" gives one piece: label 0 is shown, label 1 is hidden.
             string[] texts = LanguageManager.ToContent(LanguageIds[type]).Split(new char[] { '|' });
             for (int i = 0; i < WarningTipTexts.Length; i++)
             {

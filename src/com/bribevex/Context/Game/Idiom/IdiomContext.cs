@@ -18,6 +18,7 @@ namespace com.bribevex.Context.Game.Idiom
         {
             MapBindings<IdiomSignalManager, IdiomModel, IdiomStartCommand>(Singleton<IdiomSignalManager>.Instance, Singleton<IdiomModel>.Instance);
 
+            BindUIView<ChipMainUIView, ChipMainUIMediator>();
             BindUIView<DailyMissionUIView, DailyMissionUIMediator>();
             BindUIView<DailySignUIView, DailySignUIMediator>();
             BindUIView<GameWinUIView, GameWinUIMediator>();
@@ -27,6 +28,7 @@ namespace com.bribevex.Context.Game.Idiom
             BindUIView<IdiomFillInTheBlankSuccessUIView, IdiomFillInTheBlankSuccessUIMediator>();
             BindUIView<IdiomGetSomethingSuccessUIView, IdiomGetSomethingSuccessUIMediator>();
             BindUIView<IdiomGetTiLiUIView, IdiomGetTiLiUIMediator>();
+            BindUIView<IdiomRewardUIView, IdiomRewardUIMediator>();
             BindUIView<IdiomHowToPlayUIView, IdiomHowToPlayUIMediator>();
             BindUIView<IdiomMainUIView, IdiomMainUIMediator>();
             BindUIView<RedPacketTiXianUIView, RedPacketTiXianUIMediator>();

@@ -121,6 +121,7 @@ namespace com.bribevex.Context.Game.Idiom
             bool haveTable = Model.HaveTable.Contains(_selectIndex);
             GameObjectHelper.SetActiveSilent(UnOpen, !isOPen);
             GameObjectHelper.SetActiveSilent(Opened, isOPen);
+            GameObjectHelper.SetActiveSilent(Open, isOPen && !haveTable);
             if (!isOPen)
             {
                 UnOpenTip.text = StringUtils.TransformString(ManagerMediator.TextDict.GetString(TextDictType.UnlockLevelNUM, Model.UnlockTable[_selectIndex]));

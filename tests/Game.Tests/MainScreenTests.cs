@@ -1,0 +1,63 @@
+using System.Linq;
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Idiom;
+using com.bribevex.Context.UI;
+using com.bribevex.SDK;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class MainScreenTests
+    {
+        static IdiomMainUIView Main => Object.FindObjectsOfType<IdiomMainUIView>().First();
+        static RoleSetting Role => UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role;
+        static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
+
+        [Fact]
+        public void TheStartButtonWithStaminaOpensTheLevelAndSpendsOne_WithNoneOpensTheRefill()
+        {
+            GameBoot.Start();
+            var model = GameBoot.Model;
+            model.TiLi = 5;
+            model.LastLevelIsPass = true;
+            EnginePlayer.Click(Main.GoToAnswer.gameObject);
+            Assert.Equal(4, model.TiLi);
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomFillInTheBlank), 5));
+            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomMain });
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain), 5));
+
+            model.TiLi = 0;
+            Role.Energy = 0;
+            EnginePlayer.Click(Main.GoToAnswer.gameObject);
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomGetTiLi), 2));
+            Assert.False(IsOpen(UIDefine.Name.IdiomFillInTheBlank));
+            // GetTiLi refills through the rewarded video, then the refill screen closes.
+            var getTiLi = Object.FindObjectsOfType<IdiomGetTiLiUIView>().First();
+            EnginePlayer.Click(getTiLi.GetTiLi.gameObject);
+            Assert.True(GameBoot.RunUntil(() => !IsOpen(UIDefine.Name.IdiomGetTiLi), 5));
+            Assert.Equal(model.MaxTiLiCount, model.TiLi);
+            Assert.Equal(model.MaxEnergy, Role.Energy);
+        }
+
+        [Fact]
+        public void EnergyRefillsOnePointPer300SecondsKeepingTheRemainder_UpToTheCap()
+        {
+            GameBoot.Start();
+            long now = ManagerMediator.SystemTimeManager.ServerTime / 1000;
+            Role.Energy = 5;
+            Role.LastGetEnergyTime = now - 750;
+            EnginePlayer.RunSeconds(1.1f);
+            Assert.Equal(7, Role.Energy);
+            Assert.Equal(now - 150, Role.LastGetEnergyTime);
+            Assert.Equal("7", Main.EnergyValue.text);
+            Assert.Equal("02:30", Main.EnergyTime.text);
+
+            Role.Energy = Main.Model.MaxEnergy - 1;
+            Role.LastGetEnergyTime = now - 900;
+            EnginePlayer.RunSeconds(1.1f);
+            Assert.Equal(Main.Model.MaxEnergy, Role.Energy);
+            Assert.Equal("已满", Main.EnergyTime.text);
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System.Linq;
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Idiom;
+using com.bribevex.Context.UI;
+using com.bribevex.SDK;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Playing a link-up level on IdiomFillInTheBlank, opened from the main screen.</summary>
+    public class PlayTests
+    {
+        static IdiomModel Model => GameBoot.Model;
+        static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
+        static LinkPatch[,] Board => LinkUpProcessor.getInstance().linkBoard.board;
+
+        static IdiomFillInTheBlankUIView Open()
+        {
+            GameBoot.Start();
+            Model.TiLi = 5;
+            Model.Level = Model.CurLevel = 1;
+            Model.Select = false;
+            EnginePlayer.Click("GoToAnswer");
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomFillInTheBlank) && Model.CurGO != null && Model.CurGO.Cast<GameObject>().All(g => g != null) && !Model.isGameOver));
+            return Object.FindObjectsOfType<IdiomFillInTheBlankUIView>().First();
+        }
+
+        static void Tap(LinkPoint p) { EnginePlayer.Tap(Model.CurGO[p.x, p.y], ManagerMediator.SceneCamera); EnginePlayer.RunFrame(); }
+
+        // Leaves as the result screen's Home does: quit the game, open the main screen.
+        static void Close()
+        {
+            Singleton<IdiomSignalManager>.Instance.ViewSignalManager.IdiomQuitGameSignal.Dispatch();
+            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomMain });
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain) && !IsOpen(UIDefine.Name.IdiomFillInTheBlank), 3));
+        }
+
+        [Fact]
+        public void ALevelPlayedToTheWinOpensGameWinAndSavesItsStars()
+        {
+            var view = Open();
+            var stars = UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LevelStarDictionary;
+            stars.Remove(1);
+            for (var pair = view.RecommondTip(); pair.Count > 0 && !IsOpen(UIDefine.Name.GameWin); pair = view.RecommondTip())
+            {
+                Tap(pair[0]);
+                Tap(pair[1]);
+                GameBoot.RunUntil(() => !Board[pair[0].x, pair[0].y].hasItem, 1);
+            }
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GameWin), 8));
+            Assert.Equal(3, stars[1]);
+            EnginePlayer.Click("BG/Exit");
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain), 5));
+        }
+
+        [Fact]
+        public void AnUnlikePairAndTheSameTileTwiceAreRefused()
+        {
+            var view = Open();
+            var tiles = Enumerable.Range(0, Model.ColumNum).SelectMany(x => Enumerable.Range(0, Model.RowNum).Select(y => new LinkPoint { x = x, y = y }))
+                .Where(p => Board[p.x, p.y].hasItem).ToList();
+            var a = tiles[0];
+            var b = tiles.First(p => Board[p.x, p.y].itemId != Board[a.x, a.y].itemId);
+            Tap(a);
+            Tap(b);
+            Tap(a);
+            Tap(a);
+            EnginePlayer.RunSeconds(3);
+            Assert.True(Board[a.x, a.y].hasItem && Board[b.x, b.y].hasItem);
+            Assert.NotNull(Model.CurGO[a.x, a.y].GetComponent<BoxCollider>());
+            Close();
+        }
+
+        [Fact]
+        public void TheStarsAreLostAt125And71And35SecondsLeft()
+        {
+            var view = Open();
+            view.StartGame();
+            int[] marks = { 125, 71, 35 };
+            for (int left = 179; left >= 0; left--)
+            {
+                view.TimeCountdown();
+                Assert.Equal(3 - marks.Count(m => m >= left), view.obj_Stars.Count(s => s.activeSelf));
+            }
+            Close();
+        }
+
+        [Fact]
+        public void ABoardWithNoLinkablePairIsRebuiltAfterTwoSeconds()
+        {
+            var view = Open();
+            var pair = view.RecommondTip();
+            int id = 100;
+            foreach (var patch in Board)
+                if (patch.hasItem && patch != Board[pair[0].x, pair[0].y] && patch != Board[pair[1].x, pair[1].y])
+                    patch.itemId = id++;
+            Tap(pair[0]);
+            Tap(pair[1]);
+            Assert.True(GameBoot.RunUntil(() => Model._clearScreen.activeSelf, 5));
+            EnginePlayer.RunSeconds(1.5f);
+            Assert.Empty(view.RecommondTip());
+            Assert.True(GameBoot.RunUntil(() => !Model._clearScreen.activeSelf && !Model.isGameOver, 2));
+            Assert.NotEmpty(view.RecommondTip());
+            Close();
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Idiom;
+using com.bribevex.Context.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TurnTableTests
+    {
+        static float Stock(IdiomModel m, int itemId) =>
+            itemId == 1 ? m.Gold : itemId == 3 ? m.ItemRefreshCount : itemId == 4 ? m.ItemBombCount : itemId == 8 ? m.ItemTimeCount : float.NaN;
+
+        [Fact]
+        public void ASpinEndsOnTheDrawnSlotAndGrantsThatRowsPrize()
+        {
+            GameBoot.Start();
+            var m = GameBoot.Model;
+            m.RemainTimesTurntable = 5;
+            m.TurntableTimes = 0;
+            Assert.True(EnginePlayer.Click("Upper/TurntableBg/Turntable"));
+            EnginePlayer.RunFrames(2);
+            var view = UnityEngine.Object.FindObjectsOfType<TurnTableUIView>().First();
+            var before = new[] { 1, 3, 4, 8 }.ToDictionary(id => id, id => Stock(m, id));
+
+            EnginePlayer.Click(view.StartTurn.gameObject);
+            Assert.True(GameBoot.RunUntil(() => Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.GetItem)));
+            EnginePlayer.RunFrames(2);
+
+            int rows = ManagerMediator.DataManager.GetTableRowCount<TableTemplateZhuanPan>();
+            int slot = (int)Math.Round((360 - view.Pointer.transform.eulerAngles.z) / (360f / rows)) % rows;
+            var row = ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(slot + 1);
+            Assert.Equal(before[row.ItemId] + (int)row.Count, Stock(m, row.ItemId));
+            Assert.Equal(4, m.RemainTimesTurntable);
+
+            Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIDefine.Name.GetItem);
+            Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIDefine.Name.TurnTable);
+            EnginePlayer.RunFrames(2);
+        }
+
+        [Fact]
+        public void ARowWithWeightZeroIsNeverDrawn()
+        {
+            GameBoot.Start();
+            var drawn = Enumerable.Range(0, 300).Select(_ => GameBoot.Model.GetTurntableIndex()).Distinct().ToList();
+            Assert.All(drawn, i => Assert.True(ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(i + 1).Weight > 0));
+        }
+
+        [Fact]
+        public void AStartDuringASpinLeavesTheRunningSpinsSlot()
+        {
+            GameBoot.Start();
+            var pointer = new GameObject("Pointer").AddComponent<ZhuanPanControl>();
+            int reported = -1;
+            pointer.Init(i => reported = i);
+            pointer.StartTurn(3, 2, 6);
+            pointer.StartTurn(3, 0, 6);
+            Assert.True(GameBoot.RunUntil(() => !pointer.Spinning));
+            Assert.Equal(2, reported);
+            UnityEngine.Object.Destroy(pointer.gameObject);
+        }
+    }
+}
