@@ -15,23 +15,13 @@ namespace Game.Tests
         static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
         static LinkPatch[,] Board => LinkUpProcessor.getInstance().linkBoard.board;
 
-        static IdiomFillInTheBlankUIView Open()
-        {
-            GameBoot.Start();
-            Model.TiLi = 5;
-            Model.Level = Model.CurLevel = 1;
-            Model.Select = false;
-            EnginePlayer.Click("GoToAnswer");
-            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomFillInTheBlank) && Model.CurGO != null && Model.CurGO.Cast<GameObject>().All(g => g != null) && !Model.isGameOver));
-            return Object.FindObjectsOfType<IdiomFillInTheBlankUIView>().First();
-        }
+        static IdiomFillInTheBlankUIView Open() => PlayTests.Open();
 
         static void Close(IdiomFillInTheBlankUIView view)
         {
             EnginePlayer.Click(view.Pause.gameObject);
             EnginePlayer.RunFrame();
             EnginePlayer.Click(Object.FindObjectsOfType<SettingUIView>().First().Exit.gameObject);
-            GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain) && !IsOpen(UIDefine.Name.IdiomFillInTheBlank), 5); System.Console.Error.WriteLine("DBG " + EnginePlayer.Show());
             Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain) && !IsOpen(UIDefine.Name.IdiomFillInTheBlank), 5));
         }
 

@@ -15,12 +15,13 @@ namespace Game.Tests
         static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
         static LinkPatch[,] Board => LinkUpProcessor.getInstance().linkBoard.board;
 
-        static IdiomFillInTheBlankUIView Open()
+        internal static IdiomFillInTheBlankUIView Open()
         {
             GameBoot.Start();
             Model.TiLi = 5;
             Model.Level = Model.CurLevel = 1;
             Model.Select = false;
+            Model.CurGO = null;
             EnginePlayer.Click("GoToAnswer");
             Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomFillInTheBlank) && Model.CurGO != null && Model.CurGO.Cast<GameObject>().All(g => g != null) && !Model.isGameOver));
             return Object.FindObjectsOfType<IdiomFillInTheBlankUIView>().First();
