@@ -51,7 +51,8 @@ namespace Game.Tests
             Assert.Equal(7, Role.Energy);
             Assert.Equal(now - 150, Role.LastGetEnergyTime);
             Assert.Equal("7", Main.EnergyValue.text);
-            Assert.Equal("02:30", Main.EnergyTime.text);
+            // ServerTime follows the real clock, which may pass a second while the frames run.
+            Assert.Contains(Main.EnergyTime.text, new[] { "02:30", "02:29" });
 
             Role.Energy = Main.Model.MaxEnergy - 1;
             Role.LastGetEnergyTime = now - 900;

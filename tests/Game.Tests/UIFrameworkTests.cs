@@ -33,5 +33,16 @@ namespace Game.Tests
             Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIDefine.Name.TetrisPause);
             EnginePlayer.RunFrame();
         }
+
+        [Fact]
+        public void OpeningTheFullScreenThatIsOpenClosesThePopupsOverIt()
+        {
+            var uiModel = Singleton<UIModel>.Instance;
+            MessageBoxTests.Open<TetrisPauseUIView>(UIDefine.Name.TetrisPause);
+            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomMain });
+            EnginePlayer.RunFrames(2);
+            Assert.True(uiModel.IsUIActive(UIDefine.Name.IdiomMain));
+            Assert.False(uiModel.IsUIActive(UIDefine.Name.TetrisPause));
+        }
     }
 }

@@ -66,6 +66,17 @@ namespace com.bribevex.Context.UI
             var activeUI = uiModel.GetActiveUI(uiName);
             if (null != activeUI)
             {
+                // 已打开的全屏界面再次打开时，盖在它上面的弹窗都关掉
+                if (UIDefine.OpenType.FullScreen == uiModel.GetUIType(uiName))
+                {
+                    foreach (var uiLoadState in uiModel.ActiveUIViews.ToArray())
+                    {
+                        if (uiLoadState.UIView == activeUI)
+                            continue;
+                        uiModel.ActiveUIViews.Remove(uiLoadState);
+                        uiLoadState.UIView.Hide();
+                    }
+                }
                 activeUI.Show(true, showParams, isBackOpen);
                 return;
             }
