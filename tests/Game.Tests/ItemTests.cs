@@ -56,6 +56,8 @@ namespace Game.Tests
             var view = Open();
             Model.ItemBombCount = 1;
             var before = Ids();
+            try
+            {
             var cells = before.Keys.Select(k => new LinkPoint { x = k.Item1, y = k.Item2 }).ToList();
             var linkable = cells.SelectMany(a => cells.Where(b => (a.x, a.y) != (b.x, b.y) && LinkUpProcessor.getInstance().isCanLink(a, b)).Select(b => ((a.x, a.y), (b.x, b.y)))).ToList();
             EnginePlayer.Click(view.ItemBombGet.gameObject);
@@ -63,7 +65,11 @@ namespace Game.Tests
             var gone = before.Keys.Except(Ids().Keys).ToList();
             Assert.Equal(2, gone.Count);
             Assert.Contains((gone[0], gone[1]), linkable);
-            Close(view);
+            }
+            finally
+            {
+                Close(view);
+            }
         }
 
         [Fact]
