@@ -19,8 +19,8 @@ namespace com.bribevex.ChannelSDK
 
     public static class IOSGameCenterManager
     {
-        /// <summary>Game Center's leaderboard only draws; there is none here.</summary>
-        public static void ShowLeaderboard() { }
+        /// <summary>Game Center's leaderboard only draws: the call is written to the log.</summary>
+        public static void ShowLeaderboard() => Debug.Log("[gamecenter] show leaderboard");
     }
 }
 

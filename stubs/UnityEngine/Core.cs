@@ -298,6 +298,7 @@ namespace UnityEngine
         internal string methodName;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
+        internal bool endOfFrame;  // resumes after this frame's LateUpdate
         float waitUntil = float.MinValue;
         Coroutine waitFor;
 
@@ -326,6 +327,7 @@ namespace UnityEngine
                 {
                     case IEnumerator nested: stack.Push(nested); continue;
                     case WaitForSeconds w: waitUntil = Time.time + w.seconds; return;
+                    case WaitForEndOfFrame _: endOfFrame = true; return;
                     case Coroutine c: waitFor = c; return;
                     default: return;
                 }

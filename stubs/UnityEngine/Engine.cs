@@ -127,7 +127,7 @@ namespace UnityEngine
             Invokes.RemoveAll(i => i.cancelled);
 
             foreach (var co in Coroutines.ToArray())
-                if (co.lastFrame != Time.frameCount)
+                if (co.lastFrame != Time.frameCount && !co.endOfFrame)
                 {
                     try { co.Step(); }
                     catch (Exception e) { co.done = true; Debug.LogException(e); }
@@ -136,6 +136,15 @@ namespace UnityEngine
 
             foreach (var mb in Behaviours.ToArray())
                 if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Messages.Call(mb, "LateUpdate");
+
+            foreach (var co in Coroutines.ToArray())
+                if (co.endOfFrame)
+                {
+                    co.endOfFrame = false;
+                    try { co.Step(); }
+                    catch (Exception e) { co.done = true; Debug.LogException(e); }
+                }
+            Coroutines.RemoveAll(c => c.done);
 
             foreach (var d in pendingDestroy.ToArray())
                 if (d.at <= Time.time) { pendingDestroy.Remove(d); DestroyNow(d.obj); }

@@ -74,6 +74,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALevelLeftMidGameLeavesNoTilesBehindForTheNext()
+        {
+            Open();
+            Close();
+            Open();
+            EnginePlayer.RunFrame();
+            Assert.Equal(Model.CurGO.Length, Object.FindObjectsOfType<Fruit>().Length);
+            Close();
+        }
+
+        [Fact]
         public void TheStarsAreLostAt125And71And35SecondsLeft()
         {
             var view = Open();

@@ -1,6 +1,8 @@
+using System.Linq;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -11,10 +13,14 @@ namespace Game.Tests
         public void TheStartOpensTheMainScreenWithItsMediator()
         {
             GameBoot.Start();
-            Assert.True(Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.IdiomMain));
-            var view = System.Linq.Enumerable.FirstOrDefault(UnityEngine.Object.FindObjectsOfType<IdiomMainUIView>());
-            Assert.NotNull(view);
-            Assert.NotNull(view.Model);
+            var uiModel = Singleton<UIModel>.Instance;
+            Assert.True(uiModel.IsUIActive(UIDefine.Name.IdiomMain));
+            Assert.NotNull(Object.FindObjectsOfType<IdiomMainUIView>().First().Model);
+            // The main screen's buttons run through its mediator.
+            Assert.True(EnginePlayer.Click("Lower/Sign/Icon"));
+            Assert.True(GameBoot.RunUntil(() => uiModel.IsUIActive(UIDefine.Name.DailySign), 2));
+            Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIDefine.Name.DailySign);
+            EnginePlayer.RunFrames(2);
         }
     }
 }

@@ -20,5 +20,13 @@ namespace com.bribevex.Context.Game.Idiom
         {
             color = (MixColor)(ItemID % 9);
         }
+
+        /// <summary>
+        /// 换关时棋盘复用，旧的物格收到这个消息后销毁
+        /// </summary>
+        private void blockDestroy()
+        {
+            Destroy(gameObject);
+        }
     }
 }
