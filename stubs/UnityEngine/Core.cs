@@ -253,8 +253,7 @@ namespace UnityEngine
         {
             var co = new Coroutine(this, routine);
             Engine.Coroutines.Add(co);
-            try { co.Step(); }
-            catch (Exception e) { co.done = true; Debug.LogException(e); }
+            co.Run();
             return co;
         }
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -309,10 +308,17 @@ namespace UnityEngine
             if (routine != null) stack.Push(routine); else done = true;
         }
 
-        // Runs the routine until it yields something that waits; called once a frame.
         internal int lastFrame = -1;
 
-        internal void Step()
+        // A step that throws ends the coroutine, as in Unity, and the exception is logged.
+        internal void Run()
+        {
+            try { Step(); }
+            catch (Exception e) { done = true; Debug.LogException(e); }
+        }
+
+        // Runs the routine until it yields something that waits; called once a frame.
+        void Step()
         {
             if (done) return;
             lastFrame = Time.frameCount;

@@ -128,10 +128,7 @@ namespace UnityEngine
 
             foreach (var co in Coroutines.ToArray())
                 if (co.lastFrame != Time.frameCount && !co.endOfFrame)
-                {
-                    try { co.Step(); }
-                    catch (Exception e) { co.done = true; Debug.LogException(e); }
-                }
+                    co.Run();
             Coroutines.RemoveAll(c => c.done);
 
             foreach (var mb in Behaviours.ToArray())
@@ -141,8 +138,7 @@ namespace UnityEngine
                 if (co.endOfFrame)
                 {
                     co.endOfFrame = false;
-                    try { co.Step(); }
-                    catch (Exception e) { co.done = true; Debug.LogException(e); }
+                    co.Run();
                 }
             Coroutines.RemoveAll(c => c.done);
 

@@ -6,14 +6,13 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
     public class DailyTests
     {
         static IdiomMainUIView Main => Object.FindObjectsOfType<IdiomMainUIView>().First();
-        static RoleSetting Role => UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role;
-        static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
 
         static T Open<T>(GameObject button, UIDefine.Name name) where T : Object
         {
@@ -21,13 +20,6 @@ namespace Game.Tests
             Assert.True(GameBoot.RunUntil(() => IsOpen(name), 2));
             EnginePlayer.RunFrames(2);
             return Object.FindObjectsOfType<T>().First();
-        }
-
-        static void Close(params UIDefine.Name[] names)
-        {
-            foreach (var name in names)
-                Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(name);
-            EnginePlayer.RunFrame();
         }
 
         static List<string> Prompts()

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
+using com.bribevex.SDK;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +23,17 @@ namespace Game.Tests
         private static bool _started;
 
         public static IdiomModel Model => Singleton<IdiomModel>.Instance;
+        public static RoleSetting Role => UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role;
+
+        public static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
+
+        /// <summary>Closes screens by their signal, then runs a frame.</summary>
+        public static void Close(params UIDefine.Name[] names)
+        {
+            foreach (var name in names)
+                Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(name);
+            EnginePlayer.RunFrame();
+        }
 
         public static void Start()
         {

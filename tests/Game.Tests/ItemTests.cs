@@ -5,14 +5,13 @@ using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
     /// <summary>The refresh, bomb and time item buttons of IdiomFillInTheBlank.</summary>
     public class ItemTests
     {
-        static IdiomModel Model => GameBoot.Model;
-        static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
         static LinkPatch[,] Board => LinkUpProcessor.getInstance().linkBoard.board;
 
         static IdiomFillInTheBlankUIView Open() => PlayTests.Open();

@@ -5,14 +5,13 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
     public class MainScreenTests
     {
         static IdiomMainUIView Main => Object.FindObjectsOfType<IdiomMainUIView>().First();
-        static RoleSetting Role => UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role;
-        static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
 
         [Fact]
         public void TheStartButtonWithStaminaOpensTheLevelAndSpendsOne_WithNoneOpensTheRefill()

@@ -6,6 +6,7 @@ using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
@@ -23,12 +24,6 @@ namespace Game.Tests
             Assert.True(GameBoot.RunUntil(() => UIModel.IsUIActive(name), 2));
             EnginePlayer.RunFrames(2);
             return (T)UIModel.GetActiveUI(name);
-        }
-
-        static void Close(UIDefine.Name name)
-        {
-            Signals.CloseUISignal.Dispatch(name);
-            EnginePlayer.RunFrame();
         }
 
         [Fact]

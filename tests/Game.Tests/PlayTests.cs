@@ -5,14 +5,13 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
     /// <summary>Playing a link-up level on IdiomFillInTheBlank, opened from the main screen.</summary>
     public class PlayTests
     {
-        static IdiomModel Model => GameBoot.Model;
-        static bool IsOpen(UIDefine.Name name) => Singleton<UIModel>.Instance.IsUIActive(name);
         static LinkPatch[,] Board => LinkUpProcessor.getInstance().linkBoard.board;
 
         internal static IdiomFillInTheBlankUIView Open()

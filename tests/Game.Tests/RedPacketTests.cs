@@ -4,13 +4,13 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK.RedPacket;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
     /// <summary>Red packets and cash-out through the cash service stand-in (issue 14).</summary>
     public class RedPacketTests
     {
-        static IdiomModel Model => GameBoot.Model;
         static UIModel UIModel => Singleton<UIModel>.Instance;
 
         [Fact]

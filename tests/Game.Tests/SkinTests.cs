@@ -5,15 +5,14 @@ using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
     /// <summary>Skins from the game screen: GeXingHua (ball skins, table icons) and Table (issue 13).</summary>
     public class SkinTests
     {
-        static IdiomModel Model => GameBoot.Model;
         static UIModel UIModel => Singleton<UIModel>.Instance;
-        static RoleSetting Role => UnitySDKManager.Instance.GameRecord.Role;
 
         /// <summary>Starts a level from the main screen, sets the player's level (0: as it is) and opens a skin screen
         /// with the given game-screen button.</summary>

@@ -39,15 +39,13 @@ namespace com.bribevex.Common
 
         public ITableSerializer Parse(int lineIndex, ref int value)
         {
-            var field = Next(lineIndex);
-            value = field.Length == 0 ? 0 : int.Parse(field, CultureInfo.InvariantCulture);
+            value = ParseValue(Next(lineIndex), (int)0);
             return this;
         }
 
         public ITableSerializer Parse(int lineIndex, ref uint value)
         {
-            var field = Next(lineIndex);
-            value = field.Length == 0 ? 0 : uint.Parse(field, CultureInfo.InvariantCulture);
+            value = ParseValue(Next(lineIndex), (uint)0);
             return this;
         }
 
@@ -60,22 +58,19 @@ namespace com.bribevex.Common
 
         public ITableSerializer Parse(int lineIndex, ref long value)
         {
-            var field = Next(lineIndex);
-            value = field.Length == 0 ? 0 : long.Parse(field, CultureInfo.InvariantCulture);
+            value = ParseValue(Next(lineIndex), (long)0);
             return this;
         }
 
         public ITableSerializer Parse(int lineIndex, ref ulong value)
         {
-            var field = Next(lineIndex);
-            value = field.Length == 0 ? 0 : ulong.Parse(field, CultureInfo.InvariantCulture);
+            value = ParseValue(Next(lineIndex), (ulong)0);
             return this;
         }
 
         public ITableSerializer Parse(int lineIndex, ref float value)
         {
-            var field = Next(lineIndex);
-            value = field.Length == 0 ? 0 : float.Parse(field, CultureInfo.InvariantCulture);
+            value = ParseValue(Next(lineIndex), (float)0);
             return this;
         }
 

@@ -69,13 +69,7 @@ namespace com.bribevex.Context.UI
                 // 已打开的全屏界面再次打开时，盖在它上面的弹窗都关掉
                 if (UIDefine.OpenType.FullScreen == uiModel.GetUIType(uiName))
                 {
-                    foreach (var uiLoadState in uiModel.ActiveUIViews.ToArray())
-                    {
-                        if (uiLoadState.UIView == activeUI)
-                            continue;
-                        uiModel.ActiveUIViews.Remove(uiLoadState);
-                        uiLoadState.UIView.Hide();
-                    }
+                    HideActiveUIViews(activeUI);
                 }
                 activeUI.Show(true, showParams, isBackOpen);
                 return;
@@ -90,11 +84,7 @@ namespace com.bribevex.Context.UI
 
             if (UIDefine.OpenType.FullScreen == uiModel.GetUIType(uiName))
             {
-                foreach (var uiLoadState in uiModel.ActiveUIViews.ToArray())
-                {
-                    uiModel.ActiveUIViews.Remove(uiLoadState);
-                    uiLoadState.UIView.Hide();
-                }
+                HideActiveUIViews(null);
                 uiModel.FullScreenUINames.Remove(uiName);
                 uiModel.FullScreenUINames.Add(uiName);
                 if (!isBackOpen)
@@ -112,6 +102,21 @@ namespace com.bribevex.Context.UI
                 uiModel.ActiveUIViews.Add(uiLoadState);
                 uiLoadState.UIView.Show(true, showParams, isBackOpen);
             }));
+        }
+
+        /// <summary>
+        /// 隐藏所有可见的界面，except除外
+        /// </summary>
+        private static void HideActiveUIViews(UIView except)
+        {
+            var uiModel = Singleton<UIModel>.Instance;
+            foreach (var uiLoadState in uiModel.ActiveUIViews.ToArray())
+            {
+                if (uiLoadState.UIView == except)
+                    continue;
+                uiModel.ActiveUIViews.Remove(uiLoadState);
+                uiLoadState.UIView.Hide();
+            }
         }
     }
 
