@@ -93,18 +93,31 @@ namespace com.bribevex.Context.Game.Idiom
         /// </summary>
         public void CostCoinToBall()
         {
-            int index = NextLocked(Model.HaveBall);
-            if (index < 0 || !CostGold(index)) return;
-            Model.SaveHaveBall(index);
-            RefreshBall();
+            UnlockNext(true, true);
         }
 
         public void CostCoinToTableIcon()
         {
-            int index = NextLocked(Model.HaveTableIcon);
-            if (index < 0 || !CostGold(index)) return;
-            Model.SaveHaveTableIcon(index);
-            RefreshTableIcon();
+            UnlockNext(false, true);
+        }
+
+        /// <summary>
+        /// 解锁球或桌面图标中下一个未拥有的；withGold时先花金币，金币不够不解锁
+        /// </summary>
+        private void UnlockNext(bool isBall, bool withGold)
+        {
+            int index = NextLocked(isBall ? Model.HaveBall : Model.HaveTableIcon);
+            if (index < 0 || withGold && !CostGold(index)) return;
+            if (isBall)
+            {
+                Model.SaveHaveBall(index);
+                RefreshBall();
+            }
+            else
+            {
+                Model.SaveHaveTableIcon(index);
+                RefreshTableIcon();
+            }
         }
 
         private bool CostGold(int index)
@@ -130,20 +143,7 @@ namespace com.bribevex.Context.Game.Idiom
         /// </summary>
         private void ShowVideoSuccess()
         {
-            if (_isBallPage)
-            {
-                int index = NextLocked(Model.HaveBall);
-                if (index < 0) return;
-                Model.SaveHaveBall(index);
-                RefreshBall();
-            }
-            else
-            {
-                int index = NextLocked(Model.HaveTableIcon);
-                if (index < 0) return;
-                Model.SaveHaveTableIcon(index);
-                RefreshTableIcon();
-            }
+            UnlockNext(_isBallPage, false);
         }
 
         private void ShowVideoFail()
