@@ -29,7 +29,7 @@ namespace Game.Tests
         static void Tap(LinkPoint p) { EnginePlayer.Tap(Model.CurGO[p.x, p.y], ManagerMediator.SceneCamera); EnginePlayer.RunFrame(); }
 
         // Leaves as the result screen's Home does: quit the game, open the main screen.
-        static void Close()
+        internal static void Close()
         {
             Singleton<IdiomSignalManager>.Instance.ViewSignalManager.IdiomQuitGameSignal.Dispatch();
             Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomMain });

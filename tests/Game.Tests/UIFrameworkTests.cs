@@ -44,5 +44,16 @@ namespace Game.Tests
             Assert.True(uiModel.IsUIActive(UIDefine.Name.IdiomMain));
             Assert.False(uiModel.IsUIActive(UIDefine.Name.TetrisPause));
         }
+
+        [Fact]
+        public void ReturnToMainAfterALevelOpensTheMainScreenNotTheLevel()
+        {
+            PlayTests.Open();
+            PlayTests.Close();
+            Singleton<UISignalManager>.Instance.ReturnToMainUISignal.Dispatch();
+            EnginePlayer.RunFrames(2);
+            Assert.True(GameBoot.IsOpen(UIDefine.Name.IdiomMain));
+            Assert.False(GameBoot.IsOpen(UIDefine.Name.IdiomFillInTheBlank));
+        }
     }
 }

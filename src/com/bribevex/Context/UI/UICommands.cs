@@ -34,6 +34,7 @@ namespace com.bribevex.Context.UI
             UIModel.UIBlockRaycastShow = false;
             UIModel.IsShowWaitServerResponse = false;
             UIModel.GuangBoColumn = root.Find("GuangBoColumn").gameObject;
+            UIModel.GuangBoColumn.SetActiveSilent(false);
             UIModel.TopNotice = AutoInjectUI.TouchAutoInjectUI<TopNoticeElementView>(root.Find("TopNotice").gameObject);
             UIModel.SceneBackgroundElementView = AutoInjectUI.TouchAutoInjectUI<SceneBackgroundElementView>(root.Find("SceneBackground").gameObject);
 
@@ -231,16 +232,13 @@ namespace com.bribevex.Context.UI
     }
 
     /// <summary>
-    /// 回到第一个全屏界面
+    /// 回到主界面
     /// </summary>
     public class ReturnToMainUICommand : CommandBase
     {
         public override void Execute()
         {
-            if (UIModel.FullScreenUINames.Count > 0)
-            {
-                OpenUICommand.Open(UIModel.FullScreenUINames[0], null, true);
-            }
+            OpenUICommand.Open(UIDefine.Name.IdiomMain, null, true);
         }
     }
 

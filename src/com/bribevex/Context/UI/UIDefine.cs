@@ -141,6 +141,8 @@ namespace com.bribevex.Context.UI
         /// </summary>
         public void DoDispose()
         {
+            // A hide still waiting to finish is stopped: its view is gone.
+            ManagerMediator.TaskQueueManager.StopGroup(StringUtils.LinkText(UIName.ToString(), "DelayClose"));
             if (null != UIView)
             {
                 UIView.DestroyUI();
