@@ -40,6 +40,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EachBubbleOpensIdiomRewardAndGetAddsItsAmountOnce()
+        {
+            GameBoot.Start();
+            var config = ManagerMediator.ConfigManager.IdiomConstantsConfig;
+            Role.Energy = 5;
+            Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / 1000;
+            Model.LastBubbleTime = 0;
+            EnginePlayer.RunSeconds(1.1f);
+            Assert.True(EnginePlayer.Click(Main.BublleButton.gameObject));
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomReward), 2));
+            EnginePlayer.RunFrames(2);
+            var reward = Object.FindObjectsOfType<IdiomRewardUIView>().First();
+            Assert.Equal("x" + config.QiPaoTiLiNum, reward.Value.text);
+            Assert.True(EnginePlayer.Click(reward.Get.gameObject));
+            Assert.False(EnginePlayer.Click(reward.Get.gameObject));
+            Assert.Equal(5 + config.QiPaoTiLiNum, Role.Energy);
+
+            int gold = Model.Gold;
+            Role.Energy = Model.MaxEnergy;
+            Model.LastBubbleTime = 0;
+            EnginePlayer.RunSeconds(1.1f);
+            Assert.True(EnginePlayer.Click(Main.GoldButton.gameObject));
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomReward), 2));
+            EnginePlayer.Click(reward.Get.gameObject);
+            Assert.Equal(gold + config.QiPaoGoldNum, Model.Gold);
+        }
+
+        [Fact]
         public void EnergyRefillsOnePointPer300SecondsKeepingTheRemainder_UpToTheCap()
         {
             GameBoot.Start();

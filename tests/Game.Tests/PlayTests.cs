@@ -50,6 +50,7 @@ namespace Game.Tests
             }
             Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GameWin), 8));
             Assert.Equal(3, stars[1]);
+            Assert.True(Model.LastLevelIsPass);
             EnginePlayer.Click("BG/Exit");
             Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain), 5));
         }

@@ -83,6 +83,7 @@ namespace Game.Tests
             Assert.True(EnginePlayer.Click(view.BallCoinButton.gameObject));
             Assert.Equal(199, Model.Gold);
             Assert.DoesNotContain(1, Model.HaveBall);
+            Assert.Contains("UIRoot/Prompt: \"金币不足\"", EnginePlayer.Show());
 
             Assert.True(EnginePlayer.Click(view.Quit.gameObject));
             ClosedAndBackToMain(UIDefine.Name.GeXingHua);

@@ -111,6 +111,8 @@ namespace com.bribevex.Common
         public int MaxTimesTurntableEveryDay;
         public int LookVideoGetTiLiCount;
         public int CHONG_SHENG_XIAO_CHU_HANG_NUM;
+        public int QiPaoTiLiNum;
+        public int QiPaoGoldNum;
     }
 
     [Serializable]

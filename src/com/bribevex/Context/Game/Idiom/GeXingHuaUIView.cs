@@ -123,7 +123,11 @@ namespace com.bribevex.Context.Game.Idiom
         private bool CostGold(int index)
         {
             int cost = Model.UnlockBallCostGold[index].ToInt();
-            if (Model.Gold < cost) return false;
+            if (Model.Gold < cost)
+            {
+                Singleton<UISignalManager>.Instance.ShowPromptSignal.Dispatch(ManagerMediator.TextDict.GetString(TextDictType.GoldNoEnough));
+                return false;
+            }
             ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);
             Model.AddItem((int)ItemType.GOLD, -cost);
             return true;

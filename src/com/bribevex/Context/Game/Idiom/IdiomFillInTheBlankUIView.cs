@@ -1225,6 +1225,7 @@ namespace com.bribevex.Context.Game.Idiom
                     {
                         //效果关卡达成
                         IdiomEffect.SetActive(false);
+                        Model.LastLevelIsPass = true;
                         // The stars are saved against the current level before CurLevel is
                         // advanced, so the record goes to the level that was just won.
                         Model.SetLevelStarDictionary(Model.CurLevel, starCountdown);

@@ -7,7 +7,7 @@ using com.bribevex.SDK.UI;
 namespace com.bribevex.Context.Game.Idiom
 {
     /// <summary>
-    /// 气泡奖励：打开时读Model.qipaoId（7体力，1金币），领取时发放Model.qipaoNum个，气泡重新计时
+    /// 气泡奖励：打开时按Model.qipaoId（7体力，1金币）从IdiomConstantsConfig取数量存入Model.qipaoNum，领取时发放，气泡重新计时
     /// </summary>
     public class IdiomRewardUIView : IdiomBaseUIView
     {
@@ -20,6 +20,8 @@ namespace com.bribevex.Context.Game.Idiom
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
+            var config = ManagerMediator.ConfigManager.IdiomConstantsConfig;
+            Model.qipaoNum = 7 == Model.qipaoId ? config.QiPaoTiLiNum : config.QiPaoGoldNum;
             var template = ManagerMediator.DataManager.GetTableData<TableTemplateItem>(Model.qipaoId);
             RSpriteLoader.SetSprite(Icon, template.BigSpriteId, true);
             Title.text = ManagerMediator.TextDict.GetString(TextDictType.HuoDe, template.Name);
