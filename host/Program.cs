@@ -6,9 +6,10 @@ using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
 using UnityEngine;
 
-// The level server is this machine's stand-in, never the address the code names.
+// The level server is this machine's stand-in, never the address the code names; it serves the broadcasts too.
 PathUtils.LinkLevelFilePath = Environment.GetEnvironmentVariable("LEVEL_URL")
     ?? $"http://127.0.0.1:{Environment.GetEnvironmentVariable("LEVEL_SERVER_PORT") ?? "8230"}/GameTool/linkGame.htm?action=downLoadFile&fileName=stage_{{0}}.json";
+PathUtils.GuangBoDownloadUrl = new Uri(PathUtils.LinkLevelFilePath).GetLeftPart(UriPartial.Authority) + "/guangbo.json";
 
 new GameObject("UIRoot").AddComponent<UIRoot>();
 new GameObject("IdiomRoot").AddComponent<IdiomRoot>();

@@ -1,5 +1,6 @@
 // Stand-in for the game's level server: answers GET …?action=downLoadFile&fileName=stage_N.json
-// with the file of that name from the levels/ folder (404 when there is none). Listens on
+// with the file of that name from the levels/ folder (404 when there is none), and GET /guangbo.json
+// with the broadcast list beside it. Listens on
 // 127.0.0.1, port from the first argument or LEVEL_SERVER_PORT (default 8230).
 using System;
 using System.IO;
@@ -16,9 +17,9 @@ while (true)
     var context = listener.GetContext();
     var query = context.Request.QueryString;
     string name = query["action"] == "downLoadFile" ? Path.GetFileName(query["fileName"] ?? "") : "";
-    string file = Path.Combine(levels, name);
+    string file = context.Request.Url.AbsolutePath == "/guangbo.json" ? Path.Combine(AppContext.BaseDirectory, "guangbo.json") : Path.Combine(levels, name);
     var response = context.Response;
-    if (context.Request.HttpMethod == "GET" && name != "" && File.Exists(file))
+    if (context.Request.HttpMethod == "GET" && File.Exists(file))
     {
         byte[] body = File.ReadAllBytes(file);
         response.ContentType = "application/json; charset=utf-8";

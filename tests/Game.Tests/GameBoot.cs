@@ -57,6 +57,7 @@ namespace Game.Tests
             server.StandardOutput.ReadLine();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
             PathUtils.LinkLevelFilePath = $"http://127.0.0.1:{port}/GameTool/linkGame.htm?action=downLoadFile&fileName=stage_{{0}}.json";
+            PathUtils.GuangBoDownloadUrl = $"http://127.0.0.1:{port}/guangbo.json";
 
             new GameObject("UIRoot").AddComponent<UIRoot>();
             new GameObject("IdiomRoot").AddComponent<IdiomRoot>();

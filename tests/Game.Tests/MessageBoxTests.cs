@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.GuangBo;
 using com.bribevex.Context.Game.Idiom;
@@ -126,17 +127,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OpeningAScreenPlaysTheNextBroadcastInTheBanner()
+        public void OpeningTwoScreensPlaysTheServersBroadcastsInTurnInTheBanner()
         {
             GameBoot.Start();
-            Singleton<GuangBoModel>.Instance.Contents.Enqueue("广播内容");
+            var infos = JsonUtility.FromJson<GuangBoModel.GuangBoInfoList>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "guangbo.json"))).GuangBoInfos;
+            int index = GameBoot.Role.DefaultGuangBoInfoIndex;
             Open<IdiomHowToPlayUIView>(UIDefine.Name.IdiomHowToPlay);
             Assert.True(UIModel.GuangBoColumn.activeInHierarchy);
-            Assert.Equal("广播内容", UIModel.GuangBoColumn.GetComponentInChildren<Text>().text);
-            Assert.Empty(Singleton<GuangBoModel>.Instance.Contents);
+            Assert.Equal(infos[index], UIModel.GuangBoColumn.GetComponentInChildren<Text>().text);
             Assert.False(GameBoot.RunUntil(() => !UIModel.GuangBoColumn.activeSelf, 4));
             Assert.True(GameBoot.RunUntil(() => !UIModel.GuangBoColumn.activeSelf, 2));
-            Close(UIDefine.Name.IdiomHowToPlay);
+            Open<TetrisPauseUIView>(UIDefine.Name.TetrisPause);
+            Assert.Equal(infos[(index + 1) % infos.Count], UIModel.GuangBoColumn.GetComponentInChildren<Text>().text);
+            Close(UIDefine.Name.IdiomHowToPlay, UIDefine.Name.TetrisPause);
         }
 
         [Fact]

@@ -4609,9 +4609,15 @@ namespace com.bribevex.Common
         {
             get
             {
-                return "http://192.168.0.165/guangbo.json";
+                return _guangBoDownloadUrl;
+            }
+            set
+            {
+                _guangBoDownloadUrl = value;
             }
         }
+
+        private static string _guangBoDownloadUrl = "http://192.168.0.165/guangbo.json";
 
         /// <summary>
         /// 日志上传地址
