@@ -1,8 +1,9 @@
 // Stand-in for the ad network's bridge (IdiomSDKManager, see IADSDKManager for the calls it
-// serves). A rewarded video is always ready and plays to its end: showVideo calls success after
-// VideoSeconds of game time, on the frame loop. Interstitial, native and banner ads only show, so
+// serves). A rewarded video is always ready and plays to its end: it covers the screen, so the game's
+// UI takes no taps, and showVideo calls success after VideoSeconds of game time, on the frame loop. Interstitial, native and banner ads only show, so
 // they are always ready and do nothing.
 using System;
+using UnityEngine.EventSystems;
 
 namespace com.bribevex.ChannelSDK
 {
@@ -18,7 +19,14 @@ namespace com.bribevex.ChannelSDK
         public static bool isVideoReady() => true;
 
         public static void showVideo(Action successfunc, Action failfunc)
-            => SdkFrameLoop.After(VideoSeconds, successfunc);
+        {
+            EventSystem.current.enabled = false;
+            SdkFrameLoop.After(VideoSeconds, () =>
+            {
+                EventSystem.current.enabled = true;
+                successfunc?.Invoke();
+            });
+        }
 
         public static void loadVideo() { }
         public static void reloadVideo() { }

@@ -1,5 +1,4 @@
-// Stand-in for the outside red-packet cash service (com.bribevex.SDK.RedPacket) and the game's
-// listener to it. Like a billing service it pays nothing by itself: the player's money is what the
+// Stand-in for the outside red-packet cash service (com.bribevex.SDK.RedPacket). Like a billing service it pays nothing by itself: the player's money is what the
 // game sets (SetPlayerMoney), there is no red cash unless a caller sets isHaveRedCash, a cash-out
 // request is refused and the cash record is empty (both answers shown as a prompt).
 using System;
@@ -9,11 +8,6 @@ using com.bribevex.Context.UI;
 
 namespace com.bribevex.SDK.RedPacket
 {
-    /// <summary>The game's listener to the service; the stand-in sends it nothing.</summary>
-    public class RedPacketListenerCustom
-    {
-    }
-
     public class RedPacketManager
     {
         public static RedPacketManager Instance { get; } = new RedPacketManager();
@@ -25,6 +19,7 @@ namespace com.bribevex.SDK.RedPacket
         /// <summary>Called when an opened red envelope is closed.</summary>
         public Action CloseRedEnvelopeAction;
 
+        /// <summary>The stand-in sends the game's listener nothing.</summary>
         public void Init(RedPacketListenerCustom listener, int waitOpenTime, int triggerTime) { }
         public void IsOpenLog(bool isOpen) { }
         public void SetWaitOpenTriggerInterval(int seconds) { }

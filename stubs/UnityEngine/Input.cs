@@ -68,10 +68,13 @@ namespace UnityEngine.EventSystems
 
         // Pointer down, up and click on the object, each going up the hierarchy to the first object
         // that handles it, as Unity's EventSystem delivers a tap. A CanvasGroup above that doesn't
-        // block raycasts lets the tap through to nothing.
+        // block raycasts, or a graphic of the object's that is no raycast target, lets the tap
+        // through to nothing.
         internal static bool Click(GameObject target)
         {
-            if (target == null || !target.activeInHierarchy) return false;
+            if (target == null || !target.activeInHierarchy || !current.enabled) return false;
+            var graphics = target.GetComponents<UI.Graphic>();
+            if (graphics.Length > 0 && System.Array.TrueForAll(graphics, g => !g.raycastTarget)) return false;
             for (var t = target.transform; t != null; t = t.parent)
             {
                 foreach (var g in t.gameObject.GetComponents<CanvasGroup>()) if (!g.blocksRaycasts) return false;

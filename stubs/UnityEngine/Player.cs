@@ -12,9 +12,14 @@ namespace UnityEngine
         public static void RunFrames(int n) { for (int i = 0; i < n; i++) Engine.RunFrame(); }
         public static void RunSeconds(float seconds) => RunFrames(Mathf.CeilToInt(seconds / Time.Step - 1e-3f));
 
-        // The first active object of that name, or of that path's end ("Panel/Btn_Start").
-        public static GameObject Find(string name) =>
-            Engine.SceneObjects.FirstOrDefault(g => g.activeInHierarchy && (g.name == name || PathOf(g).EndsWith("/" + name)));
+        // The first active object of that name, or of that path's end ("Panel/Btn_Start"); "NAME#N"
+        // is the N-th of them (from 0), as the rows of a list share one name.
+        public static GameObject Find(string name)
+        {
+            int hash = name.LastIndexOf('#'), n = 0;
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n)) name = name.Substring(0, hash);
+            return Engine.SceneObjects.Where(g => g.activeInHierarchy && (g.name == name || PathOf(g).EndsWith("/" + name))).ElementAtOrDefault(n);
+        }
 
         // A tap on a UI object: its pointer handlers get a PointerEventData; then one frame runs.
         public static bool Click(string name) => Click(Find(name));
@@ -50,7 +55,8 @@ namespace UnityEngine
         }
 
         // What is shown now: each open screen (an object with a UIView) with its active texts,
-        // images and buttons, then the world objects that draw a sprite.
+        // images, buttons and the active objects that show nothing else (such as a red dot), then
+        // the world objects that draw a sprite.
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -99,7 +105,7 @@ namespace UnityEngine
                 }
                 if (go.components.Any(c => c is IPointerClickHandler || c is IPointerDownHandler)) line += " (button)";
                 if (t.localEulerAngles.z != 0) line += $" (turned {t.localEulerAngles.z:0.#}°)";
-                if (line != "") sb.AppendLine("  " + path + ":" + line);
+                if (line != "" || !t.children.Any(c => c.gameObject.activeSelf)) sb.AppendLine("  " + path + ":" + line);
                 ShowChildren(t, path + "/", sb);
             }
         }

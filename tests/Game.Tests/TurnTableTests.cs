@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
@@ -26,6 +27,10 @@ namespace Game.Tests
             var before = new[] { 1, 3, 4, 8 }.ToDictionary(id => id, id => Stock(m, id));
 
             EnginePlayer.Click(view.StartTurn.gameObject);
+            // The video covers the screen, then the start button ignores touches while the wheel turns.
+            Assert.False(EnginePlayer.Click(view.StartTurn.gameObject));
+            EnginePlayer.RunSeconds(IdiomSDKManager.VideoSeconds + 0.1f);
+            Assert.False(EnginePlayer.Click(view.StartTurn.gameObject));
             Assert.True(GameBoot.RunUntil(() => Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.GetItem)));
             EnginePlayer.RunFrames(2);
 
@@ -46,20 +51,6 @@ namespace Game.Tests
             GameBoot.Start();
             var drawn = Enumerable.Range(0, 300).Select(_ => GameBoot.Model.GetTurntableIndex()).Distinct().ToList();
             Assert.All(drawn, i => Assert.True(ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(i + 1).Weight > 0));
-        }
-
-        [Fact]
-        public void AStartDuringASpinLeavesTheRunningSpinsSlot()
-        {
-            GameBoot.Start();
-            var pointer = new GameObject("Pointer").AddComponent<ZhuanPanControl>();
-            int reported = -1;
-            pointer.Init(i => reported = i);
-            pointer.StartTurn(3, 2, 6);
-            pointer.StartTurn(3, 0, 6);
-            Assert.True(GameBoot.RunUntil(() => !pointer.Spinning));
-            Assert.Equal(2, reported);
-            UnityEngine.Object.Destroy(pointer.gameObject);
         }
     }
 }
