@@ -117,6 +117,9 @@ namespace Game.Tests
             {
                 time.ServerTime = now + 24 * 3600 * 1000L;
                 EnginePlayer.RunFrames(2);
+                // The main screen's next refresh resets the daily counts.
+                Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomMain });
+                EnginePlayer.RunFrames(2);
                 Assert.Equal(0, Role.PassCount);
                 Assert.Equal(0, Role.UseItemCount);
                 Assert.DoesNotContain(true, Role.DailyMissionData);

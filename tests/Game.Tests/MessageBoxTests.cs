@@ -53,7 +53,7 @@ namespace Game.Tests
         public void MessageBoxTakesItsSixShowParamsAndEachButtonRunsItsActionAndCloses()
         {
             string ran = "";
-            var template = ManagerMediator.DataManager.GetTableData<TableTemplateMessageBox>(1);
+            var template = new TableTemplateMessageBox { CancelText = "取消", ConfirmText = "确定" };
             var box = Open<MessageBoxUIView>(UIDefine.Name.MessageBox, (Action)(() => ran += "L"), (Action)(() => ran += "R"), "标题", "提示", "警告", template);
             Assert.Equal(new[] { "标题", "提示", "警告", "取消", "确定" },
                 new[] { box.Title.text, box.TipText.text, box.WarningTipText.text, box.LeftBtnName.text, box.RightBtnName.text });

@@ -56,7 +56,6 @@ namespace Game.Tests
             Assert.True(EnginePlayer.Click(view.BallCoinButton.gameObject));
             Assert.Equal(500 - 200, Model.Gold);
             Assert.Contains(1, Role.HaveBall);
-            Assert.Equal("300", view.txt_Gold.text);
 
             Assert.True(EnginePlayer.Click(view.VideoButton.gameObject));
             EnginePlayer.RunSeconds(4);

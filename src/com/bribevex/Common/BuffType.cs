@@ -1,3 +1,4 @@
+using DataPacker;
 using UnityEngine;
 
 namespace com.bribevex.Common

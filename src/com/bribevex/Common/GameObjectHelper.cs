@@ -13,11 +13,6 @@ namespace com.bribevex.Common
                 go.SetActive(active);
         }
 
-        public static void SetActiveSilent(this Component component, bool active)
-        {
-            SetActiveSilent(component.gameObject, active);
-        }
-
         public static void SetParentSilent(this Transform transform, Transform parent)
         {
             if (transform.parent != parent)

@@ -6,3 +6,5 @@ namespace com.bribevex.Context.Services.AssetLoader { }
 namespace com.bribevex.Model.Tables { }
 namespace Scripts.Base { }
 namespace Common { }
+namespace com.bribevex.Data { }
+namespace DataPacker { }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using com.bribevex.Data;
 using IFix.Core;
 
 namespace com.bribevex.Common

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.bribevex.Common;
 using com.bribevex.Context.Game.Idiom;
 using UnityEngine;
 
@@ -105,101 +104,6 @@ namespace com.bribevex.Context.UI
         private static KeyValuePair<Type, GameObject> Define(Type viewType)
         {
             return new KeyValuePair<Type, GameObject>(viewType, null);
-        }
-    }
-
-    /// <summary>
-    /// 界面缓存时间（秒）：关闭后缓存这么久再销毁
-    /// </summary>
-    public enum CacheType
-    {
-        CanDestroy = 0,
-        Normal = 300,
-    }
-
-    /// <summary>
-    /// 界面动效组
-    /// </summary>
-    public enum UIActorGroupType
-    {
-        Default,
-        Max,
-    }
-
-    /// <summary>
-    /// 界面加载信息
-    /// </summary>
-    public class UILoadState
-    {
-        public UIDefine.Name UIName;
-        public UIConfig.UIData UIData;
-        public RInstancePrefabLoader UIResourceLoader;
-        public UIView UIView;
-
-        /// <summary>
-        /// 销毁界面和它的资源
-        /// </summary>
-        public void DoDispose()
-        {
-            // A hide still waiting to finish is stopped: its view is gone.
-            ManagerMediator.TaskQueueManager.StopGroup(StringUtils.LinkText(UIName.ToString(), "DelayClose"));
-            if (null != UIView)
-            {
-                UIView.DestroyUI();
-            }
-        }
-    }
-
-    public static class RedPointNameDefine
-    {
-        public enum RedPointNameType
-        {
-        }
-    }
-
-    /// <summary>
-    /// 显示在界面上的3D角色
-    /// </summary>
-    public interface IUI3DActorController
-    {
-        UIDefine.Name UIName { get; }
-    }
-}
-
-namespace com.bribevex.Common
-{
-    /// <summary>
-    /// 界面配置（Configs/UIs/UIConfig.json）
-    /// </summary>
-    [Serializable]
-    public class UIConfig
-    {
-        [Serializable]
-        public class UIData
-        {
-            public Context.UI.UIDefine.Name Name;
-            public string PrefabPath;
-            public Context.UI.UIDefine.OpenType Type;
-            public SortingLayerType SortingLayerType;
-            public Context.UI.CacheType CacheType;
-            /// <summary>
-            /// 大于0时打开这么多秒后自动关闭
-            /// </summary>
-            public float AutoHideTime;
-            public bool IsRecyleImmediatelyOnChangeScene;
-            public float UI3DCameraFieldOfView;
-            /// <summary>
-            /// 打开后增加的缓存时间
-            /// </summary>
-            [NonSerialized]
-            public float ExtraCacheTime;
-        }
-
-        public List<UIData> UIDatas = new List<UIData>();
-
-        public UIData Find(Context.UI.UIDefine.Name name)
-        {
-            return UIDatas.Find(uiData => uiData.Name == name);
         }
     }
 }

@@ -23,9 +23,6 @@ namespace com.bribevex.Context.Game.Idiom
         [AutoUIInject("Panel/Right")]
         public EventTriggerListener Right;
 
-        [AutoUIInject("Panel/Gold/Value")]
-        public Text txt_Gold;
-
         [AutoUIInject("Panel/Ball")]
         public GameObject BallPage;
 
@@ -73,7 +70,6 @@ namespace com.bribevex.Context.Game.Idiom
         {
             GameObjectHelper.SetActiveSilent(BallPage, _isBallPage);
             GameObjectHelper.SetActiveSilent(TablePage, !_isBallPage);
-            txt_Gold.text = Model.Gold.ToString();
         }
 
         /// <summary>

@@ -194,8 +194,7 @@ namespace com.bribevex.Context.Game.Idiom
 
 
 			// Runs EnergyRefresh at once and then every second, which also keeps the money text
-			// current. The timer of an earlier show is cancelled first, so only one runs.
-			CancelInvoke("EnergyRefresh");
+			// current.
 			InvokeRepeating("EnergyRefresh", 0f, 1.0f);
 
 			RedPacketButtonView.Init();

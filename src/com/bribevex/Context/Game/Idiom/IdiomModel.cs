@@ -310,8 +310,7 @@ namespace com.bribevex.Context.Game.Idiom
 		public float waterLineY = 5.82f;
 
 		/// <summary>
-		/// Loads saved state; at each daily reset saves again and has the main screen reset its
-		/// daily counts. Each sound is played once while
+		/// Loads saved state, then saves again at each daily reset. Each sound is played once while
 		/// Short sounds are muted, so none of them are heard. The mute is turned off only after the
 		/// last one.
 		/// </summary>
@@ -322,7 +321,6 @@ namespace com.bribevex.Context.Game.Idiom
 			ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(delegate()
 			{
 				this.SaveData();
-				IdiomSignalManager.Instance.ViewSignalManager.IdiomMainUIRefreshSignal.Dispatch();
 			}, 2147483647L);
 			ManagerMediator.AudioManager.SetMute(AudioManager.AudioSetType.Short, true);
 			ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);

@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace com.bribevex.Common
+{
+    public interface IActorController
+    {
+        IEnumerator InstantiateAsync(bool active, UIModelPreloadedPrefabPoolManager pool);
+    }
+}

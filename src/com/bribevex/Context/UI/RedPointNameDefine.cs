@@ -1,0 +1,9 @@
+namespace com.bribevex.Context.UI
+{
+    public static class RedPointNameDefine
+    {
+        public enum RedPointNameType
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace com.bribevex.Context.UI
+{
+    /// <summary>
+    /// 界面动效组
+    /// </summary>
+    public enum UIActorGroupType
+    {
+        Default,
+        Max,
+    }
+}
