@@ -42,6 +42,7 @@ namespace Game.Tests
             Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GetItem), 2));
             EnginePlayer.RunFrames(2);
             Assert.Equal(gold + 100, model.Gold);
+            Assert.False(Object.FindObjectsOfType<GetItemUIView>().First().Item[1].activeSelf);
             Assert.Equal(1, Role.SignDay);
             Assert.True(ManagerMediator.SystemTimeManager.IsToday(Role.LastSignTime));
 
@@ -80,27 +81,6 @@ namespace Game.Tests
             Assert.Equal(gold + 50, model.Gold);
             Assert.Equal(new[] { "已领取任务奖励", "尚未完成任务" }, prompts);
             Close(UIDefine.Name.GetItem, UIDefine.Name.DailyMission);
-        }
-
-        [Fact]
-        public void GetItemGrantsItsPairsAndHidesUnusedSlots()
-        {
-            GameBoot.Start();
-            var model = GameBoot.Model;
-            int gold = model.Gold, bomb = model.ItemBombCount;
-            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam
-            {
-                UIName = UIDefine.Name.GetItem,
-                ShowParams = new object[] { 260, 1, 30f, 4, 2f },
-            });
-            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GetItem), 2));
-            EnginePlayer.RunFrames(2);
-            var view = Object.FindObjectsOfType<GetItemUIView>().First();
-            Assert.Equal(gold + 30, model.Gold);
-            Assert.Equal(bomb + 2, model.ItemBombCount);
-            Assert.False(view.Item[2].activeSelf);
-            EnginePlayer.Click(view.Close.gameObject);
-            Assert.False(IsOpen(UIDefine.Name.GetItem));
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RefreshKeepsTheSameIdsOnTheSameCells()
+        public void RefreshShufflesTheIdsAmongTheSameCellsAndRedrawsThem()
         {
             var view = Open();
             Model.ItemRefreshCount = 1;
@@ -45,6 +45,8 @@ namespace Game.Tests
             var after = Ids();
             Assert.Equal(before.Keys.OrderBy(k => k), after.Keys.OrderBy(k => k));
             Assert.Equal(before.Values.OrderBy(v => v), after.Values.OrderBy(v => v));
+            Assert.NotEqual(before, after);
+            Assert.All(after, c => Assert.Equal("Fruit_" + c.Value, Model.CurGO[c.Key.Item1, c.Key.Item2].GetComponent<SpriteRenderer>().sprite.name));
             Assert.Equal(0, Model.ItemRefreshCount);
             Close(view);
         }
@@ -64,6 +66,7 @@ namespace Game.Tests
             var gone = before.Keys.Except(Ids().Keys).ToList();
             Assert.Equal(2, gone.Count);
             Assert.Contains((gone[0], gone[1]), linkable);
+            Assert.Equal(0, Model.ItemBombCount);
             }
             finally
             {
@@ -87,22 +90,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnItemInStockIsSpentBeforeAnyVideo()
+        public void WithNoneInStockTheBombWaitsForTheRewardedVideo()
         {
             var view = Open();
-            Model.ItemBombCount = 1;
+            Model.ItemBombCount = 0;
             int tiles = Ids().Count;
             EnginePlayer.Click(view.ItemBombGet.gameObject);
-            EnginePlayer.RunSeconds(5);
-            Assert.Equal(0, Model.ItemBombCount);
-            Assert.Equal(tiles - 2, Ids().Count);
-
-            // With none in stock, the bomb waits for the rewarded video to end.
-            EnginePlayer.Click(view.ItemBombGet.gameObject);
             EnginePlayer.RunSeconds(1);
-            Assert.Equal(tiles - 2, Ids().Count);
+            Assert.Equal(tiles, Ids().Count);
             EnginePlayer.RunSeconds(4);
-            Assert.Equal(tiles - 4, Ids().Count);
+            Assert.Equal(tiles - 2, Ids().Count);
+            Assert.Equal(0, Model.ItemBombCount);
             Close(view);
         }
     }

@@ -1,5 +1,6 @@
 using System.Linq;
 using com.bribevex.Common;
+using com.bribevex.Context.Game.Activity;
 using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK;
@@ -65,6 +66,40 @@ namespace Game.Tests
             Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomReward), 2));
             EnginePlayer.Click(reward.Get.gameObject);
             Assert.Equal(gold + config.QiPaoGoldNum, Model.Gold);
+        }
+
+        [Fact]
+        public void MusicAndSoundEffectTogglesAreSavedAcrossARestart()
+        {
+            GameBoot.Start();
+            var system = ManagerMediator.GameRecord.System;
+            bool music = system.IsMusicOn, sound = system.IsSoundEffectOn;
+            Assert.True(EnginePlayer.Click(Main.Music.gameObject));
+            Assert.True(EnginePlayer.Click(Main.SoundEffect.gameObject));
+            Assert.Equal(music, Main.MusicClose.activeSelf);
+            var loaded = new GameRecord { RoleId = ManagerMediator.GameRecord.RoleId }.System;
+            Assert.Equal((!music, !sound), (loaded.IsMusicOn, loaded.IsSoundEffectOn));
+            EnginePlayer.Click(Main.Music.gameObject);
+            EnginePlayer.Click(Main.SoundEffect.gameObject);
+        }
+
+        [Fact]
+        public void ChipMainsSignGivesOneDrawADay()
+        {
+            GameBoot.Start();
+            var activity = Singleton<ActivityModel>.Instance;
+            activity.phoneSignMs = 0;
+            int draws = activity.HaveChouJiangTimes;
+            Assert.True(EnginePlayer.Click(Main.Phone.gameObject));
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.ChipMain), 2));
+            EnginePlayer.RunFrames(2);
+            var chip = Object.FindObjectsOfType<ChipMainUIView>().First();
+            Assert.True(EnginePlayer.Click(chip.Sign.gameObject));
+            Assert.False(EnginePlayer.Click(chip.Sign.gameObject));
+            Assert.Equal(draws + 1, activity.HaveChouJiangTimes);
+            Assert.Contains((draws + 1).ToString(), chip.Times.text);
+            EnginePlayer.Click(chip.Close.gameObject);
+            Assert.False(IsOpen(UIDefine.Name.ChipMain));
         }
 
         [Fact]

@@ -143,6 +143,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void IdiomGetSomethingSuccessGrantsItsItemAndOkCloses()
+        {
+            GameBoot.Start();
+            int refresh = GameBoot.Model.ItemRefreshCount;
+            var view = Open<IdiomGetSomethingSuccessUIView>(UIDefine.Name.IdiomGetSomethingSuccess, 3, 2f);
+            Assert.Equal(refresh + 2, GameBoot.Model.ItemRefreshCount);
+            Assert.Equal("x2", view.Value.text);
+            EnginePlayer.Click(view.Ok.gameObject);
+            EnginePlayer.RunFrame();
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.IdiomGetSomethingSuccess));
+        }
+
+        [Fact]
         public void HowToPlayClosesOnATapOfItsBackground()
         {
             var view = Open<IdiomHowToPlayUIView>(UIDefine.Name.IdiomHowToPlay);

@@ -1,4 +1,5 @@
 using System.Linq;
+using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Idiom;
 using com.bribevex.Context.UI;
@@ -28,12 +29,14 @@ namespace Game.Tests
 
         static void Tap(LinkPoint p) { EnginePlayer.Tap(Model.CurGO[p.x, p.y], ManagerMediator.SceneCamera); EnginePlayer.RunFrame(); }
 
-        // Leaves as the result screen's Home does: quit the game, open the main screen.
+        // Leaves by the result screen's Home (the screen a level's end opens).
         internal static void Close()
         {
-            Singleton<IdiomSignalManager>.Instance.ViewSignalManager.IdiomQuitGameSignal.Dispatch();
-            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomMain });
-            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain) && !IsOpen(UIDefine.Name.IdiomFillInTheBlank), 3));
+            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.IdiomFillInTheBlankSuccess });
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomFillInTheBlankSuccess), 2));
+            EnginePlayer.RunFrames(2);
+            Assert.True(EnginePlayer.Click(Object.FindObjectsOfType<IdiomFillInTheBlankSuccessUIView>().First().Home.gameObject));
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.IdiomMain) && !IsOpen(UIDefine.Name.IdiomFillInTheBlank) && !IsOpen(UIDefine.Name.IdiomFillInTheBlankSuccess), 3));
         }
 
         [Fact]
@@ -56,6 +59,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GameWinsFirstGiftGrantsOnce_TheOthersAfterTheVideo()
+        {
+            Open();
+            Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.GameWin, ShowParams = new object[] { 100 } });
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GameWin), 2));
+            EnginePlayer.RunFrames(2);
+            var win = Object.FindObjectsOfType<GameWinUIView>().First();
+            int gold = Model.Gold, items = Model.ItemRefreshCount + Model.ItemBombCount;
+            EnginePlayer.Click(win.Gift0.gameObject);
+            EnginePlayer.Click(win.Gift0.gameObject);
+            EnginePlayer.RunFrames(2);
+            Assert.Equal(gold + 20, Model.Gold);
+
+            EnginePlayer.Click(win.Gift1.gameObject);
+            Assert.Equal(gold + 20, Model.Gold);
+            EnginePlayer.RunSeconds(IdiomSDKManager.VideoSeconds + 0.5f);
+            Assert.InRange(Model.Gold, gold + 170, gold + 220);
+            EnginePlayer.Click(win.Gift2.gameObject);
+            EnginePlayer.RunSeconds(IdiomSDKManager.VideoSeconds + 0.5f);
+            Assert.InRange(Model.ItemRefreshCount + Model.ItemBombCount, items + 1, items + 2);
+            GameBoot.Close(UIDefine.Name.GetItem, UIDefine.Name.GameWin);
+            Close();
+        }
+
+        [Fact]
         public void AnUnlikePairAndTheSameTileTwiceAreRefused()
         {
             var view = Open();
@@ -74,7 +102,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ALevelLeftMidGameLeavesNoTilesBehindForTheNext()
+        public void ALevelLeftByTheResultScreensHomeLeavesNoTilesBehindForTheNext()
         {
             Open();
             Close();

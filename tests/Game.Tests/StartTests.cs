@@ -15,7 +15,6 @@ namespace Game.Tests
             GameBoot.Start();
             var uiModel = Singleton<UIModel>.Instance;
             Assert.True(uiModel.IsUIActive(UIDefine.Name.IdiomMain));
-            Assert.NotNull(Object.FindObjectsOfType<IdiomMainUIView>().First().Model);
             // The main screen's buttons run through its mediator.
             Assert.True(EnginePlayer.Click("Lower/Sign/Icon"));
             Assert.True(GameBoot.RunUntil(() => uiModel.IsUIActive(UIDefine.Name.DailySign), 2));

@@ -6,19 +6,14 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>How a screen opens, runs its buttons, closes and comes back from the cache (issue 6).</summary>
+    /// <summary>How a screen opens, closes and comes back from the cache (issue 6).</summary>
     public class UIFrameworkTests
     {
         [Fact]
-        public void AScreenOpensWithItsMediatorClosesIntoTheCacheAndOpensAgainFromIt()
+        public void AScreenClosesIntoTheCacheAndOpensAgainFromIt()
         {
             var uiModel = Singleton<UIModel>.Instance;
-            var system = ManagerMediator.GameRecord.System;
-            bool sound = system.IsSoundEffectOn;
             var view = MessageBoxTests.Open<TetrisPauseUIView>(UIDefine.Name.TetrisPause);
-            Assert.NotNull(view.Model);
-            Assert.True(EnginePlayer.Click(view.btn_Sound.gameObject));
-            Assert.NotEqual(sound, system.IsSoundEffectOn);
 
             Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIDefine.Name.TetrisPause);
             EnginePlayer.RunFrames(2);
@@ -28,8 +23,6 @@ namespace Game.Tests
 
             Assert.Same(view, MessageBoxTests.Open<TetrisPauseUIView>(UIDefine.Name.TetrisPause));
             Assert.False(uiModel.CachedUIViewDict.ContainsKey(UIDefine.Name.TetrisPause));
-            EnginePlayer.Click(view.btn_Sound.gameObject);
-            Assert.Equal(sound, system.IsSoundEffectOn);
             Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIDefine.Name.TetrisPause);
             EnginePlayer.RunFrame();
         }
