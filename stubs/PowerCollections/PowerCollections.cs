@@ -3,8 +3,6 @@ namespace Wintellect.PowerCollections
 {
     public struct Pair<TFirst, TSecond>
     {
-        public TFirst First;
-        public TSecond Second;
     }
 
     public class Set<T> : System.Collections.Generic.HashSet<T>

@@ -34,14 +34,11 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Clone(original, parent);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, position, rotation, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
             var copy = (T)Cloner.Clone(original, parent, t => { t.position = position; t.rotation = rotation; });
             return copy;
         }
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null);
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent);
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t)
@@ -50,7 +47,6 @@ namespace UnityEngine
             Engine.DestroyLater(obj, Time.time + t);
         }
         public static void DestroyImmediate(Object obj) { if (!(obj is null)) Engine.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
         public static void DontDestroyOnLoad(Object target) { }
 
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -67,7 +63,6 @@ namespace UnityEngine
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum Space { World, Self }
 
     public sealed class GameObject : Object
     {
@@ -79,8 +74,6 @@ namespace UnityEngine
         internal HashSet<Type> autoAdded;
         Transform _transform;
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, new Type[0]) { }
         public GameObject(string name, params Type[] types) : this(name, false, types.Contains(typeof(RectTransform)))
         {
             foreach (var t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
@@ -97,7 +90,6 @@ namespace UnityEngine
         }
 
         public Transform transform => _transform;
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool active => activeInHierarchy;
         public bool activeInHierarchy => !destroyed && !isAsset && activeSelfValue && (_transform.parent == null || _transform.parent.gameObject.activeInHierarchy);
@@ -143,13 +135,10 @@ namespace UnityEngine
                 return AddComponent(type);
             return null;
         }
-        public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
-        public Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         // Like GetComponent, a placeholder that has none gets one: the prefab would have held it.
         public T GetComponentInChildren<T>(bool includeInactive) { var c = GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); return c != null || !isPlaceholder ? c : GetComponent<T>(); }
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var list = new List<T>();
@@ -189,15 +178,12 @@ namespace UnityEngine
             return holder?.transform.Find(name)?.gameObject;
         }
 
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             foreach (var c in components.ToArray())
                 if (c is MonoBehaviour mb && !c.destroyed) Messages.Call(mb, methodName, value);
         }
         public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             if (!activeInHierarchy) return;
@@ -214,20 +200,13 @@ namespace UnityEngine
         public GameObject gameObject => gameObjectValue;
         public Transform transform => gameObjectValue.transform;
         public override string name { get => gameObjectValue.name; set => gameObjectValue.name = value; }
-        public string tag { get => gameObjectValue.tag; set => gameObjectValue.tag = value; }
 
         public T GetComponent<T>() => gameObjectValue.GetComponent<T>();
         public Component GetComponent(Type type) => gameObjectValue.GetComponent(type);
-        public T[] GetComponents<T>() => gameObjectValue.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObjectValue.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => gameObjectValue.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>() => gameObjectValue.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectValue.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => gameObjectValue.GetComponentInParent<T>();
-        public void SendMessage(string methodName) => gameObjectValue.SendMessage(methodName);
-        public void SendMessage(string methodName, object value) => gameObjectValue.SendMessage(methodName, value);
         public void BroadcastMessage(string methodName) => gameObjectValue.BroadcastMessage(methodName);
-        public void BroadcastMessage(string methodName, object parameter) => gameObjectValue.BroadcastMessage(methodName, parameter);
     }
 
     public class Behaviour : Component
@@ -264,19 +243,12 @@ namespace UnityEngine
             co.methodName = methodName;
             return co;
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (var co in Engine.Coroutines) if (co.owner == this && co.root == routine) co.done = true;
         }
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var co in Engine.Coroutines) if (co.owner == this && co.methodName == methodName) co.done = true;
-        }
 
-        public void Invoke(string methodName, float time) => Engine.Invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Time.time + time, rate = -1 });
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
-        public void CancelInvoke() { foreach (var i in Engine.Invokes) if (i.owner == this) i.cancelled = true; }
         public void CancelInvoke(string methodName) { foreach (var i in Engine.Invokes) if (i.owner == this && i.method == methodName) i.cancelled = true; }
     }
 

@@ -16,10 +16,8 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] data;
-        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text); }
         internal TextAsset(byte[] bytes) { data = bytes; }
         public string text => Encoding.UTF8.GetString(data).TrimStart('\uFEFF');
-        public byte[] bytes => data;
     }
 
     public static class Resources
@@ -28,7 +26,6 @@ namespace UnityEngine
         static readonly string[] textExtensions = { ".txt", ".json", ".bytes", ".csv", ".xml", ".tsv", "" };
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-        public static Object Load(string path) => Load(path, typeof(Object));
         public static Object Load(string path, Type type)
         {
             if (loaded.TryGetValue((path, type), out var o)) return o;

@@ -7,7 +7,6 @@ namespace UnityEngine
     public struct Touch
     {
         public int fingerId { get; set; }
-        public Vector2 position { get; set; }
     }
 
     public static class Input
@@ -57,7 +56,6 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 position { get; set; }
     }
 
     public class EventSystem : Behaviour

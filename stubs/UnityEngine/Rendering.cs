@@ -49,7 +49,6 @@ namespace UnityEngine
     public struct Keyframe
     {
         public float time, value;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
     public class Renderer : Component
@@ -60,7 +59,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     public class LineRenderer : Renderer
@@ -78,11 +76,9 @@ namespace UnityEngine
         public void Stop() { }
     }
 
-    public class Light : Behaviour { }
 
     public class Canvas : Behaviour
     {
-        public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
     }
 
@@ -97,7 +93,6 @@ namespace UnityEngine
         public static Camera main => Engine.SceneObjects.Where(g => g.activeInHierarchy && g.tag == "MainCamera")
             .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
         public float orthographicSize { get; set; } = 5;
-        public float depth { get; set; }
         public float fieldOfView { get; set; } = 60;
         public RenderTexture targetTexture { get; set; }
 

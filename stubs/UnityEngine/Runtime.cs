@@ -12,11 +12,8 @@ namespace UnityEngine
         public static bool isDebugBuild => false;
 
         public static void Log(object message) { if (!Quiet) Console.Error.WriteLine(message); }
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => Log("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) { Errors.Add("" + message); Log("Error: " + message); }
-        public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception exception) { Errors.Add(exception.ToString()); Console.Error.WriteLine(exception); }
     }
 

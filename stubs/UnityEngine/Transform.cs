@@ -20,10 +20,7 @@ namespace UnityEngine
         }
 
         public Transform parent { get => _parent; set => SetParent(value, true); }
-        public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
-        public int childCount => children.Count;
 
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == _parent) return;
@@ -84,8 +81,6 @@ namespace UnityEngine
             var v = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
         }
-        public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
     }
 
     public class RectTransform : Transform
@@ -109,7 +104,6 @@ namespace UnityEngine
             get => anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot);
             set { var d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, pivot); }
         }
-        public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
 
         internal override void CopyFrom(Transform t)
         {

@@ -1,5 +1,5 @@
 // Stand-in of the Unity engine: UnityEngine.UI widgets and UnityEngine.Events. Widgets keep their
-// values and draw nothing; a pointer click on a Button or Toggle acts as in Unity.
+// values and draw nothing; a pointer click on a Button acts as in Unity.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -9,7 +9,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     public abstract class UnityEventBase { }
 
@@ -17,8 +16,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
 
@@ -26,8 +23,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
     }
 }
@@ -38,7 +33,6 @@ namespace UnityEngine.UI
     {
         public Color color { get; set; } = Color.white;
         public bool raycastTarget { get; set; } = true;
-        public RectTransform rectTransform => transform as RectTransform;
     }
 
     public abstract class MaskableGraphic : Graphic { }
@@ -50,9 +44,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite { get; set; }
-        public Type type { get; set; }
         public float fillAmount { get; set; } = 1;
         public void SetNativeSize() { }
     }
@@ -62,8 +54,6 @@ namespace UnityEngine.UI
         public Texture texture { get; set; }
     }
 
-    public class Mask : Behaviour { }
-    public class Outline : Behaviour { }
 
     public class Selectable : Behaviour { }
 
@@ -74,41 +64,6 @@ namespace UnityEngine.UI
         public void OnPointerClick(PointerEventData eventData)
         {
             if (isActiveAndEnabled) onClick.Invoke();
-        }
-    }
-
-    public class Toggle : Selectable, IPointerClickHandler
-    {
-        public class ToggleEvent : UnityEvent<bool> { }
-        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
-        ToggleGroup _group;
-        bool _isOn;
-        public ToggleGroup group { get => _group; set { _group = value; if (value != null && _isOn) value.TurnOffOthers(this); } }
-        public bool isOn
-        {
-            get => _isOn;
-            set
-            {
-                if (_isOn == value) return;
-                _isOn = value;
-                if (value && _group != null) _group.TurnOffOthers(this);
-                onValueChanged.Invoke(value);
-            }
-        }
-        public void OnPointerClick(PointerEventData eventData)
-        {
-            if (!isActiveAndEnabled) return;
-            if (isOn && _group != null) return;
-            isOn = !isOn;
-        }
-    }
-
-    public class ToggleGroup : Behaviour
-    {
-        internal void TurnOffOthers(Toggle on)
-        {
-            foreach (var t in UnityEngine.Object.FindObjectsOfType<Toggle>())
-                if (t != on && t.group == this) t.isOn = false;
         }
     }
 
@@ -138,6 +93,5 @@ namespace UnityEngine.UI
     {
         public class ScrollRectEvent : UnityEvent<Vector2> { }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
-        public RectTransform content { get; set; }
     }
 }
