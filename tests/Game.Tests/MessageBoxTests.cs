@@ -132,6 +132,8 @@ namespace Game.Tests
             GameBoot.Start();
             var infos = JsonUtility.FromJson<GuangBoModel.GuangBoInfoList>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "guangbo.json"))).GuangBoInfos;
             int index = GameBoot.Role.DefaultGuangBoInfoIndex;
+            // An earlier broadcast's hide, still pending, would cut this one short.
+            EnginePlayer.RunSeconds(5.5f);
             Open<IdiomHowToPlayUIView>(UIDefine.Name.IdiomHowToPlay);
             Assert.True(UIModel.GuangBoColumn.activeInHierarchy);
             Assert.Equal(infos[index], UIModel.GuangBoColumn.GetComponentInChildren<Text>().text);
