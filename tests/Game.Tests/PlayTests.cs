@@ -45,13 +45,15 @@ namespace Game.Tests
             var view = Open();
             var stars = UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LevelStarDictionary;
             stars.Remove(1);
-            for (var pair = view.RecommondTip(); pair.Count > 0 && !IsOpen(UIDefine.Name.GameWin); pair = view.RecommondTip())
+            // A board left with no linkable pair is rebuilt, so play goes on until GameWin opens.
+            for (int i = 0; i < 50 && GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GameWin) || view.RecommondTip().Count > 0, 5) && !IsOpen(UIDefine.Name.GameWin); i++)
             {
+                var pair = view.RecommondTip();
                 Tap(pair[0]);
                 Tap(pair[1]);
                 GameBoot.RunUntil(() => !Board[pair[0].x, pair[0].y].hasItem, 1);
             }
-            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GameWin), 8));
+            Assert.True(IsOpen(UIDefine.Name.GameWin));
             Assert.Equal(3, stars[1]);
             Assert.True(Model.LastLevelIsPass);
             EnginePlayer.Click("BG/Exit");
