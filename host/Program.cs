@@ -25,9 +25,10 @@ while (!Application.isQuitting && (line = Console.ReadLine()) != null)
     switch (a[0])
     {
         case "click":
-            var button = EnginePlayer.Find(line.Trim().Substring(6));
-            if (button == null) Console.WriteLine("no such button: " + line.Trim().Substring(6));
-            else if (!EnginePlayer.Click(button)) Console.WriteLine("the tap reached nothing: " + line.Trim().Substring(6));
+            var name = line.Trim().Substring(6);
+            var button = EnginePlayer.Find(name);
+            if (button == null) Console.WriteLine("no such button: " + name);
+            else if (!EnginePlayer.Click(button)) Console.WriteLine("the tap reached nothing: " + name);
             break;
         case "tile":
             var tile = Singleton<IdiomModel>.Instance.CurGO?[int.Parse(a[1]), int.Parse(a[2])];

@@ -1,7 +1,7 @@
 // Stand-in for the ad network's bridge (IdiomSDKManager, see IADSDKManager for the calls it
 // serves). A rewarded video is always ready and plays to its end: it covers the screen, so the game's
-// UI takes no taps, and showVideo calls success after VideoSeconds of game time, on the frame loop. Interstitial, native and banner ads only show, so
-// they are always ready and do nothing.
+// UI takes no taps, and showVideo calls success after VideoSeconds of game time, on the frame loop.
+// Interstitial, native and banner ads only show, so they are always ready and do nothing.
 using System;
 using UnityEngine.EventSystems;
 

@@ -1,6 +1,7 @@
-// Stand-in for the outside red-packet cash service (com.bribevex.SDK.RedPacket). Like a billing service it pays nothing by itself: the player's money is what the
-// game sets (SetPlayerMoney), there is no red cash unless a caller sets isHaveRedCash, a cash-out
-// request is refused and the cash record is empty (both answers shown as a prompt).
+// Stand-in for the outside red-packet cash service (com.bribevex.SDK.RedPacket). Like a billing
+// service it pays nothing by itself: the player's money is what the game sets (SetPlayerMoney),
+// there is no red cash unless a caller sets isHaveRedCash, a cash-out request is refused and the
+// cash record is empty (both answers shown as a prompt).
 using System;
 using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
