@@ -146,15 +146,15 @@ public class ItemCache
     }
 
     /// <summary>
-    /// Returns another patch with the same id that the source reaches with degree 1, or null when
-    /// there is none.
+    /// Returns another patch with the same id, still holding its item, that the source reaches with
+    /// degree 1, or null when there is none.
     /// </summary>
     public LinkPatch selectNormaLinkPatch(LinkBoard linkBoard, LinkPatch sourcePatch)
     {
         var patches = patchesOfItems[sourcePatch.itemId];
         foreach (var patch in patches)
         {
-            if (patch.linkPoint.Equals(sourcePatch.linkPoint))
+            if (patch.linkPoint.Equals(sourcePatch.linkPoint) || !patch.hasItem)
             {
                 continue;
             }

@@ -41,9 +41,9 @@ public class LinkList
 
 			if (state == LinkState.Vanish)
 			{
-				// The swapped-in entry now sits at i and is not checked in this pass, because i
-				// still advances.
+				// The swapped-in entry now sits at i, so i steps back to check it in this pass.
 				throwLink(i);
+				--i;
 			}
 			else if (state == LinkState.Available)
 			{

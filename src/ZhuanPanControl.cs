@@ -38,12 +38,12 @@ public class ZhuanPanControl : MonoBehaviour
     /// <param name="index">停止在项物品的指数 起始为0上按照顺时针往下 指在上面1 右上2以此类推 屏幕视角</param>
     public void StartTurn(int randomTime, int index, int count)
     {
-        _index = index;
-        _count = count;
         if (Spinning)
         {
             return;
         }
+        _index = index;
+        _count = count;
 
         _everyAngle = 360f / count;
         // Negative z turns clockwise on screen; randomTime 3, index 2, count 8 gives -1080 - 90 =
@@ -64,9 +64,9 @@ public class ZhuanPanControl : MonoBehaviour
         float currentAngle = startAngle;
         while (timer < time)
         {
-            if (Math.Abs((maxAngle - startAngle) * AnimationCurve.Evaluate(timer / time) - currentAngle) >= _everyAngle)
+            if (Math.Abs((maxAngle - startAngle) * AnimationCurve.Evaluate(timer / time) - (currentAngle - startAngle)) >= _everyAngle)
             {
-                currentAngle = -_currentIndex * _everyAngle;
+                currentAngle -= _everyAngle;
                 transform.eulerAngles = new Vector3(0, 0, currentAngle);
                 _currentIndex = _currentIndex + 1;
                 if (_currentIndex >= _count)

@@ -1,5 +1,5 @@
 // Stand-in for DOTween (DG.Tweening, DG.Tweening.Core): the tween shortcuts src calls on
-// Transform, SetDelay/SetId/OnComplete and DOTween.Pause. A hidden MonoBehaviour steps every
+// Transform, SetDelay/SetId/OnComplete and DOTween.Kill. A hidden MonoBehaviour steps every
 // tween each frame by game time (Time.deltaTime) with the default OutQuad ease; a tween reads its
 // start value when its delay ends and calls OnComplete when it reaches its end value.
 using System;
@@ -16,7 +16,7 @@ namespace DG.Tweening
         internal Action capture;
         internal Action<float> apply;
         internal float duration, delay, elapsed;
-        internal bool started, paused;
+        internal bool started;
         internal object id;
         internal TweenCallback onComplete;
 
@@ -30,7 +30,6 @@ namespace DG.Tweening
         internal bool Step(float dt)
         {
             if (target == null) return true;
-            if (paused) return false;
             elapsed += dt;
             if (elapsed < delay) return false;
             if (!started) { started = true; capture(); }
@@ -42,11 +41,10 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        /// <summary>Pauses every running tween whose id or target is the given one.</summary>
-        public static void Pause(object targetOrId)
+        /// <summary>Removes every running tween whose id or target is the given one, without completing it.</summary>
+        public static void Kill(object targetOrId)
         {
-            foreach (var t in DOTweenComponent.Tweens)
-                if (Equals(t.id, targetOrId) || Equals(t.target, targetOrId)) t.paused = true;
+            DOTweenComponent.Tweens.RemoveAll(t => Equals(t.id, targetOrId) || Equals(t.target, targetOrId));
         }
     }
 

@@ -57,6 +57,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheSeventhDayOnceClaimedShowsAsClaimed()
+        {
+            GameBoot.Start();
+            Role.SignDay = 6;
+            Role.LastSignTime = 0;
+            var sign = Open<DailySignUIView>(Main.Sign.gameObject, UIDefine.Name.DailySign);
+            EnginePlayer.Click(sign.ButtonListener[6].gameObject);
+            Assert.True(GameBoot.RunUntil(() => IsOpen(UIDefine.Name.GetItem), 2));
+            EnginePlayer.RunFrames(2);
+            Assert.Equal(0, Role.SignDay);
+            Assert.True(sign.Button[6].activeSelf && sign.SelectedGo[6].activeSelf);
+            Assert.Equal("已领取", sign.txt_Button[6].text);
+            Close(UIDefine.Name.GetItem, UIDefine.Name.DailySign);
+        }
+
+        [Fact]
         public void ClaimingADoneMissionGrantsItsRewardOnce_UndoneOrClaimedOnesAreRefused()
         {
             GameBoot.Start();

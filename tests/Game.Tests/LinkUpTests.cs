@@ -97,5 +97,39 @@ namespace Game.Tests
             Assert.Equal(data.boardColumn.Sum(c => c.patches.Count(p => p.inPattern)) / 2, links);
             Assert.Null(processor.recommand());
         }
+
+        [Fact]
+        public void ALinkWithOneEndGoneIsFixedToALikeTileAndACachedLinkPastAVanishedOneIsPulled()
+        {
+            // Remain: A-B was cached, then A went with C; the fix swaps A for a like tile that B reaches.
+            var found = false;
+            for (int attempt = 0; attempt < 50 && !found; attempt++)
+            {
+                var board = Load(attempt % 5 + 1).Item1.linkBoard;
+                var tiles = (from LinkPatch patch in board.board where patch.hasItem select patch.linkPoint).ToList();
+                var (a, b, c) = (from a1 in tiles from c1 in tiles where a1 != c1 && board.isCanLink(a1, c1)
+                                 from b1 in tiles where b1 != a1 && b1 != c1 && board.board[b1.x, b1.y].itemId == board.board[a1.x, a1.y].itemId
+                                 select (a1, b1, c1)).FirstOrDefault();
+                if (a == null) continue;
+                board.link(a, c);
+                var remain = new Link { points = new[] { a, b } };
+                Assert.Equal(LinkState.Remain, remain.reportState(board));
+                remain.fixRemainState(board);
+                if (remain.points[0].Equals(a)) continue;       // no like tile that B reaches
+                Assert.Equal(LinkState.Available, remain.reportState(board));
+                Assert.Equal(new { a.x, a.y }, new { board.board[a.x, a.y].linkPoint.x, board.board[a.x, a.y].linkPoint.y });
+                found = true;
+            }
+            Assert.True(found);
+
+            var (processor, _) = Load(3);
+            var empty = (from LinkPatch patch in processor.linkBoard.board where !patch.hasItem select patch.linkPoint).Take(2).ToArray();
+            var live = new Link { points = processor.recommand() };
+            var cache = new LinkList();
+            cache.init();
+            cache.addLink(new Link { points = empty });
+            cache.addLink(live);
+            Assert.Same(live, cache.pullEasyLink(processor.linkBoard));
+        }
     }
 }

@@ -103,6 +103,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMapPageRefreshedAfterALevelIsReachedTakesTapsOnIt()
+        {
+            GameBoot.Start();
+            int level = Model.Level;
+            Model.Level = 1;
+            Main.LevelPanelView.RefreshAll();
+            var page = Object.FindObjectsOfType<TetrisLevelElementView>().First(p => p.dataIndex == 0);
+            Assert.False(page.ClickStage[1].enabled);
+            Model.SetLevelStarDictionary(1, 3);
+            Model.Level = 2;
+            Main.LevelPanelView.RefreshAll();
+            Assert.True(page.ClickStage[1].enabled && page.Button[1].enabled);
+            Model.Level = level;
+            Main.LevelPanelView.RefreshAll();
+        }
+
+        [Fact]
         public void EnergyRefillsOnePointPer300SecondsKeepingTheRemainder_UpToTheCap()
         {
             GameBoot.Start();

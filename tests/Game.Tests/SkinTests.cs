@@ -97,6 +97,7 @@ namespace Game.Tests
             var view = OpenFromGame<TableUIView>(g => g.SkinBG, UIDefine.Name.Table, Model.UnlockTable[1]);
 
             Assert.True(EnginePlayer.Click(view.Right.gameObject));
+            Assert.Equal("趣味拼拼", view.Title.text);
             Assert.True(EnginePlayer.Click(view.StartBtn.gameObject));
             EnginePlayer.RunFrames(2);
             Assert.Equal(1, Role.SelectTable);

@@ -46,6 +46,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheWheelStepsASlotAtATimeAlongItsCurve_AStartDuringTheSpinIsIgnored()
+        {
+            GameBoot.Start();
+            var wheel = new GameObject("Wheel").AddComponent<ZhuanPanControl>();
+            wheel.AnimationCurve.keys = new[] { new Keyframe { time = 0, value = 0 }, new Keyframe { time = 1, value = 1 } };
+            int stoppedAt = -1;
+            int Spin()
+            {
+                int steps = 0;
+                for (float angle = wheel.transform.eulerAngles.z; wheel.Spinning; EnginePlayer.RunFrame())
+                    if (angle != wheel.transform.eulerAngles.z) { steps++; angle = wheel.transform.eulerAngles.z; }
+                return steps;
+            }
+            wheel.Init(index => stoppedAt = index);
+            wheel.StartTurn(3, 2, 8);
+            wheel.StartTurn(3, 5, 8);
+            // Three turns and two slots are 26 steps of 45 degrees over the 75 frames of the spin.
+            Assert.InRange(Spin(), 24, 27);
+            Assert.Equal(2, stoppedAt);
+            // The next spin starts from slot 2: on to slot 4 of the fourth turn is 34 steps.
+            wheel.StartTurn(3, 4, 8);
+            Assert.InRange(Spin(), 32, 35);
+            UnityEngine.Object.Destroy(wheel.gameObject);
+        }
+
+        [Fact]
         public void ARowWithWeightZeroIsNeverDrawn()
         {
             GameBoot.Start();

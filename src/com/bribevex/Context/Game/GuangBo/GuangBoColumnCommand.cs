@@ -36,8 +36,8 @@ namespace com.bribevex.Context.Game.GuangBo
                 tween.TweenData.From = new Vector4(0, -38, 0, 0);
                 tween.TweenData.To =  new Vector4(0, 0, 0, 0);
                 tween.PerformActing();
-                // A stop listener is added on every run and never removed, so repeat broadcasts on
-                // the same tween add more hide callbacks.
+                // The previous broadcast's stop listener is removed, so each stop hides once.
+                tween.OnStop.RemoveAllListeners();
                 tween.OnStop.AddListener(() => {
                    
                     ManagerMediator.TaskQueueManager.DelayAction(()=>{

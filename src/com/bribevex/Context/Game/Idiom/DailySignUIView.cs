@@ -78,8 +78,9 @@ namespace com.bribevex.Context.Game.Idiom
             }
 
             // SignDay is the next day to claim; if already signed today, step back one to
-            // highlight today's claimed day. Example: SignDay 3 and signed today gives 2.
-            var lastDay = ManagerMediator.SystemTimeManager.IsToday(UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastSignTime) ? UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.SignDay - 1 : UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.SignDay;
+            // highlight today's claimed day. Example: SignDay 3 and signed today gives 2, and
+            // SignDay 0 (wrapped after the seventh day) gives 6.
+            var lastDay = ManagerMediator.SystemTimeManager.IsToday(UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastSignTime) ? (UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.SignDay + 6) % 7 : UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.SignDay;
             // Only the current day shows its button; all other days hide it and the selection.
             if (index == lastDay)
             {

@@ -79,6 +79,7 @@ namespace com.bribevex.Context.Game.Idiom
 #endif
 			{
 				IdiomSDKManager.isShowNative = true;
+				IdiomSDKManager.showNative();
 			}
 
 			RefreshTip();

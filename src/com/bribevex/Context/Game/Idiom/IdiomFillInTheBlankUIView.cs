@@ -1172,10 +1172,12 @@ namespace com.bribevex.Context.Game.Idiom
 
         public void HideTip()
         {
-            // Pausing by id stops both halves of the Smaller/Bigger pulse loop on the hinted
-            // tiles.
-            DOTween.Pause("gosmall");
-            DOTween.Pause("gobig");
+            // Killing by id stops both halves of the Smaller/Bigger pulse loop on the hinted
+            // tiles, which go back to full size.
+            DOTween.Kill("gosmall");
+            DOTween.Kill("gobig");
+            if (Model.G3 != null) Model.G3.transform.localScale = Vector3.one;
+            if (Model.G4 != null) Model.G4.transform.localScale = Vector3.one;
             // Clearing G3 and G4 makes the next CheckTip search for a fresh hint.
             Model.G3 = Model.G4 = null;
             Model._tipPointEffect1.SetActive(false);

@@ -376,6 +376,7 @@ namespace com.bribevex.Context.Game.Idiom
 
 		void LightAni()
 		{
+			ManagerMediator.TaskQueueManager.StopGroup("LightMainAni");
 			ManagerMediator.TaskQueueManager.LoopAction(() =>
 			{
 				// Steps the light 15 degrees every 0.1 s; 24 steps make 360 degrees, so the
@@ -768,8 +769,8 @@ namespace com.bribevex.Context.Game.Idiom
 			tween.TweenData.From = startPos;
 			tween.TweenData.To = endPos;
 			tween.PerformActing();
-			// A new listener is added on every move, so each OnStop may run several hide calls;
-			// all of them only hide the cloud.
+			// The previous move's listener is removed, so each OnStop hides the cloud once.
+			tween.OnStop.RemoveAllListeners();
 			tween.OnStop.AddListener(() =>
 			{
 				tween.gameObject.SetActiveSilent(false);

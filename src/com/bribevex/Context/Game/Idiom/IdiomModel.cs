@@ -419,9 +419,8 @@ namespace com.bribevex.Context.Game.Idiom
 		}
 
 		/// <summary>
-		/// Writes the model back to the role and saves to storage. LastTimeTurntable is stored as
-		/// the current server time, not the field, so the next load treats today's turntable counts
-		/// as current.
+		/// Writes the model back to the role and saves to storage. LastTimeTurntable is the time the
+		/// turntable counts were last loaded, so a load on a later day resets them.
 		/// </summary>
 		public void SaveData()
 		{
@@ -436,7 +435,7 @@ namespace com.bribevex.Context.Game.Idiom
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.RecoverTiLiEndTime = this.RecoverTiLiEndTime;
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastLevelIsPass = this.LastLevelIsPass;
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.FirstRedPacketIsGet = this.FirstRedPacketIsGet;
-			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastTimeTurntable = ManagerMediator.SystemTimeManager.ServerTime;
+			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastTimeTurntable = this.LastTimeTurntable;
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.RemainTimesTurntable = this.RemainTimesTurntable;
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.TurntableTimes = this.TurntableTimes;
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.TurntableRewardTimes = this.TurntableRewardTimes;

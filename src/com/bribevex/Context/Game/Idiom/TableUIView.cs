@@ -116,7 +116,7 @@ namespace com.bribevex.Context.Game.Idiom
 
         private void ChangeTable()
         {
-            Title.text = string.Empty;
+            Title.text = _titles[_selectIndex];
             bool isOPen = Model.Level >= Model.UnlockTable[_selectIndex];
             bool haveTable = Model.HaveTable.Contains(_selectIndex);
             GameObjectHelper.SetActiveSilent(UnOpen, !isOPen);

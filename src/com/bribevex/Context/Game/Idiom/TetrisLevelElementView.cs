@@ -94,7 +94,9 @@ namespace com.bribevex.Context.Game.Idiom
                 if (_dataIndex * 10 + (i + 1) <= max)
                 {
                     // Reachable but beyond the current level: locked sprite, hidden number and
-                    // input disabled on both the Button and its listener.
+                    // input disabled on both the Button and its listener; reached stages take input.
+                    Button[i].enabled = true;
+                    Button[i].GetComponent<EventTriggerListener>().enabled = true;
                     if (_dataIndex * 10 + (i + 1) > Singleton<IdiomModel>.Instance.Level)
                     {
                         txt_levels[i].gameObject.SetActive(false);

@@ -62,9 +62,10 @@ namespace com.bribevex.Context.Game.Idiom
             }
             else
             {
-                // With no video ready, only a load is requested; no fail path runs, and the
-                // countdown was already stopped by the mediator.
+                // With no video ready, a load is requested and the revive fails as a failed
+                // video does, since the mediator already stopped the countdown and closed the screen.
                 IdiomSDKManager.loadVideo();
+                showVideoFail();
             }
         }
 
