@@ -16,7 +16,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// Starts the game once for all tests as the host does: the level server stand-in on 127.0.0.1,
-    /// the game's data in a folder of this run, then the boot scene's root objects and frames.
+    /// the game's data in a folder of this run (mixed-case, as on a device), then the boot scene's
+    /// root objects and frames.
     /// </summary>
     public static class GameBoot
     {
@@ -40,7 +41,7 @@ namespace Game.Tests
             if (_started)
                 return;
             _started = true;
-            string data = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+            string data = Path.Combine(Path.GetTempPath(), "Game-Tests-" + Environment.ProcessId);
             Directory.CreateDirectory(data);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", data);
             Environment.SetEnvironmentVariable("UNITY_LOG", "0");

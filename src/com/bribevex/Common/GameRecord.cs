@@ -66,7 +66,7 @@ namespace com.bribevex.Common
         [IFix.Core.IDTag(1)]
         public void SaveAccoundInfo(string account, string password)
         {
-            SaveAccoundInfo(account, password, _account.LastChannel, _account.SDKData);
+            SaveAccoundInfo(account, password, Account.LastChannel, Account.SDKData);
         }
 
         [IFix.Core.IDTag(0)]
@@ -80,6 +80,7 @@ namespace com.bribevex.Common
             if (System.LastAccount != account)
             {
                 System.LastAccount = account;
+                LoadAccount(account);
                 if (_role != null)
                 {
                     LoadRole();

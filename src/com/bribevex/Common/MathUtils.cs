@@ -104,9 +104,9 @@ namespace com.bribevex.Common
 
         public static float StringToFloat(this string value)
         {
-            // Convert.ToSingle parses with the current culture, so "1.5" can fail on locales that
-            // use a comma decimal separator; a null string gives 0.
-            return Convert.ToSingle(value);
+            // Parses with the invariant culture, so "1.5" reads the same on locales that use a
+            // comma decimal separator; a null string gives 0.
+            return Convert.ToSingle(value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public static float Random(float min, float max)
@@ -171,10 +171,10 @@ namespace com.bribevex.Common
 
         public static bool IsShortAddOverflow(this short a, short b)
         {
-            int n = (int)a + (int)b;
+            short n = (short)(a + b);
             // Overflow is only possible when both operands share a sign, which makes (a ^ b)
             // non-negative; it happened when the sum's sign then differs from a's. Example: 30000
-            // + 30000 gives n = 60000, which as a short is negative, so this reports overflow.
+            // + 30000 wraps to a negative short n, so this reports overflow.
             return ((a ^ b) >= 0 && (a ^ n) < 0);
         }
 
@@ -182,9 +182,8 @@ namespace com.bribevex.Common
         {
             if (!IsShortAddOverflow(a, b))
                 return (short)(a + b);
-            // Any overflow, including a negative one such as -30000 + -30000, saturates to
-            // short.MaxValue, never to short.MinValue.
-            return short.MaxValue;
+            // A negative overflow such as -30000 + -30000 saturates to short.MinValue.
+            return a < 0 ? short.MinValue : short.MaxValue;
         }
 
         public static bool IsIntAddOverflow(this int a, int b)
@@ -199,8 +198,7 @@ namespace com.bribevex.Common
         {
             if (!IsIntAddOverflow(a, b))
                 return a + b;
-            // Negative overflow also returns Int32.MaxValue rather than Int32.MinValue.
-            return Int32.MaxValue;
+            return a < 0 ? Int32.MinValue : Int32.MaxValue;
         }
 
         public static bool IsLongAddOverflow(this long a, long b)
@@ -213,7 +211,7 @@ namespace com.bribevex.Common
         {
             if (!IsLongAddOverflow(a, b))
                 return a + b;
-            return Int64.MaxValue;
+            return a < 0 ? Int64.MinValue : Int64.MaxValue;
         }
 
         public static int SafeDivideInt(this int numerator, int denominator)
@@ -296,9 +294,8 @@ namespace com.bribevex.Common
 
         public static int MinMax(this int value, int left, int right)
         {
-            // The value passes through float, which holds only 24 bits of precision, so ints above
-            // 16777216 can come back changed, e.g. 16777217 becomes 16777216.
-            return (int) MinMax((float)value, left, right);
+            // The value passes through long, so every int comes back exactly.
+            return (int) MinMax((long)value, left, right);
         }
 
         public static float HoldPrecision(this float value, int precision)

@@ -4456,10 +4456,10 @@ namespace com.bribevex.Common
         /// <param name="assetPath">Asset path.</param>
         public static string GetArchivePathFromAssetPath(string assetPath)
         {
-            // Lower-cases the whole result, including the DownloadArchivePath prefix. Lookups of
-            // downloaded files must therefore use lower-case names, as
+            // Lower-cases the asset path but keeps the DownloadArchivePath prefix as it is. Lookups
+            // of downloaded files must therefore use lower-case names, as
             // GetStreamingAssetsBundlePath does.
-            return CombinePath(DownloadArchivePath, assetPath).ToLower();
+            return CombinePath(DownloadArchivePath, assetPath.ToLower());
         }
 
         /// <summary>
@@ -4558,7 +4558,8 @@ namespace com.bribevex.Common
             }
 
             // Maps the streaming file to its download location. Streaming path + "a/b.ab" becomes
-            // DownloadArchivePath + "/assets/streamingassets/a/b.ab", lower-cased.
+            // DownloadArchivePath + "/assets/streamingassets/a/b.ab", the part after the prefix
+            // lower-cased.
             string archivePathFull = GetArchivePathFromAssetPath(CombinePath(AssetsName, StreamingAssetsName, filePath.Substring(StreamingAssetsWWWPath.Length)).TrimStart('/'));
 
 
@@ -4590,9 +4591,8 @@ namespace com.bribevex.Common
         public static string GetArchivePathFromFullPath(string fileFullPath)
         {
             // Strips the version download folder prefix. DownloadArchivePath + "/x/y.ab" gives
-            // "x/y.ab". A path outside it gives an empty string. The test is case-sensitive, so
-            // the lower-cased paths from GetArchivePathFromAssetPath must match the case of
-            // DownloadArchivePath to be found.
+            // "x/y.ab". A path outside it gives an empty string. The test is case-sensitive;
+            // paths from GetArchivePathFromAssetPath keep the prefix's case and match.
             if (fileFullPath.StartsWith(DownloadArchivePath))
             {
                 return fileFullPath.Substring(DownloadArchivePath.Length).TrimStart('/');
@@ -5313,11 +5313,10 @@ namespace com.bribevex.Common
         /// <param name="path">目录路径</param>
         public static void DeleteUnityDirectory(string path)
         {
-            // Unity keeps a ".meta" file beside each folder, so it is removed too.
-            // Path.ChangeExtension replaces any dot part of the folder name. "Assets/Foo" gives
-            // "Assets/Foo.meta", but "Assets/a.b" gives "Assets/a.meta".
+            // Unity keeps a ".meta" file beside each folder, so it is removed too. "Assets/Foo"
+            // gives "Assets/Foo.meta", and "Assets/a.b" gives "Assets/a.b.meta".
             DirectoryDelete(path);
-            FileUtils.FileDelete(Path.ChangeExtension(path, "meta"));
+            FileUtils.FileDelete(path + ".meta");
         }
 
         /// <summary>

@@ -128,7 +128,7 @@ namespace com.bribevex.Common
 
         private void SetValue<T>(string key, T value, bool isSaveImmediately = true)
         {
-            System.Type type = value.GetType();
+            System.Type type = typeof(T);
 
             if (typeof(int) == type)
             {

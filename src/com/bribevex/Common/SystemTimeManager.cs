@@ -116,7 +116,7 @@ namespace com.bribevex.Common
 
         public long GetMicroSeconds()
         {
-            return (long)((DateTime.Now.Ticks - _beginTime.Ticks) * SecondsPerTicks * MicroSecondsPerSecond);
+            return (DateTime.Now.Ticks - _beginTime.Ticks) / (TicksPerSecond / MicroSecondsPerSecond);
         }
 
         public static float GetTimeDistanceAfterTimestampBySeconds(long timeStamp)
@@ -126,7 +126,7 @@ namespace com.bribevex.Common
 
         public static long GetTimeStampBeforeGetServerTime()
         {
-            return (long)(ConvertDateTimeToUTC(DateTime.Now) * SecondsPerMilliSecond);
+            return ConvertDateTimeToUTC(DateTime.Now) / MilliSecondsPerSecond;
         }
 
         public long GetStartTimeOfToday()
