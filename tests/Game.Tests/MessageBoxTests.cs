@@ -127,6 +127,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HidingABranchHidesTheParentThatOnlyItShowed()
+        {
+            var redPoints = Singleton<UIRedPointManager>.Instance;
+            // root 9110 <- 9111 <- leaf 9112
+            redPoints.InitRedPoint(9110, 9111, 0);
+            redPoints.InitRedPoint(9111, 9112, 9110);
+            redPoints.InitRedPoint(9112, 0, 9111);
+            redPoints.SetRedPoint(9112, true);
+            redPoints.SetAllRedPointFalseFromSelfId(9111);
+            Assert.False(redPoints.GetShowOrHideRedPointByRedId(9110));
+        }
+
+        [Fact]
         public void OpeningTwoScreensPlaysTheServersBroadcastsInTurnInTheBanner()
         {
             GameBoot.Start();

@@ -332,7 +332,7 @@ namespace com.bribevex.Context.UI
             {
                 if (null == uiViewData || null == uiViewData.UIView)
                 {
-                    return;
+                    continue;
                 }
 
                 uiViewData.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
@@ -405,6 +405,7 @@ namespace com.bribevex.Context.UI
             if (null == uiLoader)
             {
                 LogManager.LogError("Can not load ui ", uiName, " of ", uiData.PrefabPath);
+                GameObjectHelper.Destroy(uiCanvas);
                 yield break;
             }
 
@@ -420,6 +421,8 @@ namespace com.bribevex.Context.UI
             if (!uiLoader.IsSuccess)
             {
                 LogManager.LogError("无法加载预设", uiData.PrefabPath);
+                AbstractResourceLoader.Release(ref uiLoader);
+                GameObjectHelper.Destroy(uiCanvas);
 
                 yield break;
             }
@@ -432,6 +435,8 @@ namespace com.bribevex.Context.UI
             if (!(uiLoader.InstanceAsset.AddComponent(pair.Key) is UIView uiView))
             {
                 LogManager.LogError("Can not get uiView of ui ", uiName, " of ", uiData.PrefabPath);
+                AbstractResourceLoader.Release(ref uiLoader);
+                GameObjectHelper.Destroy(uiCanvas);
                 yield break;
             }
 

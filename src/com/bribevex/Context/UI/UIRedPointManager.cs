@@ -68,6 +68,7 @@ namespace com.bribevex.Context.UI
                 {
                     SetAllRedPointFalseFromSelfId(redPoint.NodeIdList[i]);
                 }
+                SetRedPointFalse(redPoint.LastId);
             }
         }
 

@@ -146,8 +146,8 @@ namespace com.bribevex.Context.UI
             }
 
             // A cap: with max 3 and three chosen, a fourth index is refused, but a chosen one can
-            // still be cleared. With the default max of 0, nothing new can be added.
-            if (MultiSelected.Count >= _maxMultiToggleCount && !MultiSelected.Contains(dataIndex))
+            // still be cleared. The default max of 0 sets no cap.
+            if (_maxMultiToggleCount > 0 && MultiSelected.Count >= _maxMultiToggleCount && !MultiSelected.Contains(dataIndex))
             {
                 return;
             }

@@ -128,6 +128,7 @@ namespace com.bribevex.Context.UI
             // actor.
             if (null != ActorController)
                 ManagerMediator.ActorObjectManager.DestroyObjectImmediately(ActorController);
+            ActorController = null;
 
             RawImage rawImage = GetActorShow();
             // When the subclass gives no RawImage, the method stops before a new actor is created.
@@ -157,6 +158,7 @@ namespace com.bribevex.Context.UI
         {
             if (null != ActorController)
                 ManagerMediator.ActorObjectManager.DestroyObjectImmediately(ActorController);
+            ActorController = null;
 
             RawImage rawImage = GetActorShow();
             if (null == rawImage)
@@ -716,8 +718,8 @@ namespace com.bribevex.Context.UI
 
             public bool IsTargetType<T>(int index)
             {
-                // This has no bounds check, so an index outside the list throws, unlike GetParam.
-                return _params[index] is T;
+                // An index outside the list reads as not of the type, as GetParam gives its default.
+                return index >= 0 && index < _params.Count && _params[index] is T;
             }
 
             public T GetParam<T>(int index)
@@ -727,10 +729,10 @@ namespace com.bribevex.Context.UI
 
             public T GetParam<T>(int index, T defaultValue)
             {
-                if (index >= 0 && index < _params.Count)
+                if (index >= 0 && index < _params.Count && null != _params[index])
                 {
                     // This throws InvalidCastException when the stored value is not a T. A stored
-                    // null with a value type T also throws.
+                    // null gives the default.
                     return (T)_params[index];
                 }
                 return defaultValue;
@@ -750,9 +752,10 @@ namespace com.bribevex.Context.UI
                 }
                 else
                 {
-                    // The list is grown to index + 1 entries. The fill delegate returns value, so
-                    // any gap slots get this value too.
-                    ContainerUtils.Resize<object>(_params, index + 1, () => value);
+                    // The list is grown to index + 1 entries. Any gap slots stay null, so GetParam
+                    // gives its default for them.
+                    ContainerUtils.Resize<object>(_params, index + 1, () => null);
+                    _params[index] = value;
                 }
 
             }
