@@ -32,15 +32,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnAccountSavedWithItsPasswordAloneIsReadBack()
-        {
-            GameBoot.Start();
-            new GameRecord().SaveAccoundInfo("乙", "p2");
-            Assert.Equal("p2", new GameRecord().Account.LastPassword);
-        }
-
-        [Fact]
-        public void SwitchingAccountsLeavesThePreviousAccountsSettingsAlone()
+        public void SwitchingAccountsLeavesThePreviousAccountsSettingsAlone_APasswordAloneIsSavedToo()
         {
             GameBoot.Start();
             var record = new GameRecord();
@@ -48,6 +40,9 @@ namespace Game.Tests
             var first = record.Account;
             record.SaveAccoundInfo("乙", "p2", "c2", new SDKData());
             Assert.Equal("p1", first.LastPassword);
+
+            new GameRecord().SaveAccoundInfo("乙", "p3");
+            Assert.Equal("p3", new GameRecord().Account.LastPassword);
         }
 
         [Fact]

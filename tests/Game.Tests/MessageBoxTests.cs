@@ -121,22 +121,14 @@ namespace Game.Tests
             Assert.False(redPoints.GetShowOrHideRedPointByRedId(9101));
             Assert.False(redPoints.GetShowOrHideRedPointByRedId(9100));
 
+            // Hiding the branch hides the root that only it showed.
+            redPoints.SetRedPoint(9103, true);
+            redPoints.SetAllRedPointFalseFromSelfId(9101);
+            Assert.False(redPoints.GetShowOrHideRedPointByRedId(9100));
+
             redPoints.SetRedPoint(9103, true);
             redPoints.SetAllRedPointFalseFromSelfId(9100);
             Assert.False(redPoints.GetShowOrHideRedPointByRedId(9103));
-        }
-
-        [Fact]
-        public void HidingABranchHidesTheParentThatOnlyItShowed()
-        {
-            var redPoints = Singleton<UIRedPointManager>.Instance;
-            // root 9110 <- 9111 <- leaf 9112
-            redPoints.InitRedPoint(9110, 9111, 0);
-            redPoints.InitRedPoint(9111, 9112, 9110);
-            redPoints.InitRedPoint(9112, 0, 9111);
-            redPoints.SetRedPoint(9112, true);
-            redPoints.SetAllRedPointFalseFromSelfId(9111);
-            Assert.False(redPoints.GetShowOrHideRedPointByRedId(9110));
         }
 
         [Fact]
