@@ -17,19 +17,19 @@ namespace com.bribevex.SDK
         /// </summary>
         public void SetBackground(SpriteId spriteId)
         {
-            SpriteId falg1 = spriteId;
-            SpriteId falg2 = spriteId + 1;
+            SpriteId leftSpriteId = spriteId;
+            SpriteId rightSpriteId = spriteId + 1;
             // Each half is set only if its id is a defined enum value, so a missing right half
             // leaves the old sprite in place.
-            if (TypeUtils.IsEnumDefined(falg1))
+            if (TypeUtils.IsEnumDefined(leftSpriteId))
             {
-                RSpriteLoader.SetSprite(BackgroundLeft, falg1);
+                RSpriteLoader.SetSprite(BackgroundLeft, leftSpriteId);
                 
             }
 
-            if (TypeUtils.IsEnumDefined(falg2))
+            if (TypeUtils.IsEnumDefined(rightSpriteId))
             {
-                RSpriteLoader.SetSprite(BackgroundRight, falg2);
+                RSpriteLoader.SetSprite(BackgroundRight, rightSpriteId);
             }
         }
     }
