@@ -246,8 +246,8 @@ public class LinkBoard
 
 		ItemLayContext[] layContexts = ItemLayContext.buildLayContexts();
 
-		int linkMax;
-		int linkCount;
+		int unplacedLinks;
+		int plannedLinks;
 
 		for (int k = 3; k >= 1; k--)
 		{
@@ -278,18 +278,18 @@ public class LinkBoard
 		}
 
 
-		// After the loop linkMax holds the links still unplaced across all contexts; linkCount
+		// After the loop unplacedLinks holds the links still unplaced across all contexts; plannedLinks
 		// holds their planned total.
-		linkMax = 0;
-		linkCount = 0;
+		unplacedLinks = 0;
+		plannedLinks = 0;
 		for (int k = layContexts.Length - 1; k >= 0; k--)
 		{
-			linkMax += layContexts[k].linkMax - layContexts[k].linkCount;
-			linkCount += layContexts[k].linkMax;
+			unplacedLinks += layContexts[k].linkMax - layContexts[k].linkCount;
+			plannedLinks += layContexts[k].linkMax;
 		}
 
 		// Only when some planned links were not placed are high-degree points dispelled.
-		if (linkMax > 0)
+		if (unplacedLinks > 0)
 		{
 			pointCache.dispelHighDegreePoints(this);
 		}
