@@ -249,7 +249,7 @@ public class LinkBoard
 		int unplacedLinks;
 		int plannedLinks;
 
-		for (int k = 3; k >= 1; k--)
+		for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 		{
 			layContexts[k - 1].fixCountFromBarrierData(this, barrierData, 1);
 			layContexts[k - 1].generateLinkNormal(this, 1);
@@ -257,21 +257,21 @@ public class LinkBoard
 
 		for (int degree = 2; degree <= barrierData.maxDegree; degree++)
 		{
-			for (int k = 3; k >= 1; k--)
+			for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 			{
 				layContexts[k - 1].fixCountFromBarrierData(this, barrierData, degree);     //根据Json文件退化一级连通的点
 				layContexts[k - 1].generateLinkPathOfDegree(this, degree);
 			}
 		}
 
-		for (int k = 3; k >= 1; k--)
+		for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 		{
 			layContexts[k - 1].generateLinkNormalSecondRound(this, 1);
 		}
 
 		for (int degree = 2; degree <= barrierData.maxDegree; degree++)
 		{
-			for (int k = 3; k >= 1; k--)
+			for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 			{
 				layContexts[k - 1].generateLinkPathOfDegreeSecondRound(this, degree);
 			}
