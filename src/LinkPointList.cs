@@ -140,13 +140,13 @@ public class LinkPointList
     /// </summary>
     public void shuffle()
     {
-        int p = 0;
+        int swapIndex = 0;
         for (int i = this.offset - 1; i > 0; i--)
         {
             // Fisher-Yates over the active part; the int Random.Range excludes its upper bound, so
             // i + 1 lets i swap with itself.
-            p = Random.Range(0, i + 1);
-            LinkUpUtil.swapLinkPoint(this.pointList, i, p);
+            swapIndex = Random.Range(0, i + 1);
+            LinkUpUtil.swapLinkPoint(this.pointList, i, swapIndex);
         }
     }
 }
