@@ -46,8 +46,8 @@ public class RandomAnimation : MonoBehaviour
             }
             if (animationsCache.Count > 0)
             {
-                int Ran = Random.Range(0, animationsCache.Count);
-                animationsCache[Ran].Play();
+                int randomIndex = Random.Range(0, animationsCache.Count);
+                animationsCache[randomIndex].Play();
             }
             // Advances from the previous target, not from Time.time, so ticks keep an even cadence
             // even when a frame comes late.
