@@ -33,8 +33,7 @@ public class LinkPoint
         {
             return false;
         }
-        LinkPoint other = null;
-        other = (LinkPoint)obj;
+        LinkPoint other = (LinkPoint)obj;
         return this.x == other.x && this.y == other.y;
     }
 
