@@ -246,10 +246,10 @@ public class LinkBoard
 
 		ItemLayContext[] layContexts = ItemLayContext.buildLayContexts();
 
-		int linkMax;
-		int linkCount;
+		int unplacedLinks;
+		int plannedLinks;
 
-		for (int k = 3; k >= 1; k--)
+		for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 		{
 			layContexts[k - 1].fixCountFromBarrierData(this, barrierData, 1);
 			layContexts[k - 1].generateLinkNormal(this, 1);
@@ -257,39 +257,39 @@ public class LinkBoard
 
 		for (int degree = 2; degree <= barrierData.maxDegree; degree++)
 		{
-			for (int k = 3; k >= 1; k--)
+			for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 			{
 				layContexts[k - 1].fixCountFromBarrierData(this, barrierData, degree);     //根据Json文件退化一级连通的点
 				layContexts[k - 1].generateLinkPathOfDegree(this, degree);
 			}
 		}
 
-		for (int k = 3; k >= 1; k--)
+		for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 		{
 			layContexts[k - 1].generateLinkNormalSecondRound(this, 1);
 		}
 
 		for (int degree = 2; degree <= barrierData.maxDegree; degree++)
 		{
-			for (int k = 3; k >= 1; k--)
+			for (int k = LinkPatch.PatchLevelTotal; k >= 1; k--)
 			{
 				layContexts[k - 1].generateLinkPathOfDegreeSecondRound(this, degree);
 			}
 		}
 
 
-		// After the loop linkMax holds the links still unplaced across all contexts; linkCount
+		// After the loop unplacedLinks holds the links still unplaced across all contexts; plannedLinks
 		// holds their planned total.
-		linkMax = 0;
-		linkCount = 0;
+		unplacedLinks = 0;
+		plannedLinks = 0;
 		for (int k = layContexts.Length - 1; k >= 0; k--)
 		{
-			linkMax += layContexts[k].linkMax - layContexts[k].linkCount;
-			linkCount += layContexts[k].linkMax;
+			unplacedLinks += layContexts[k].linkMax - layContexts[k].linkCount;
+			plannedLinks += layContexts[k].linkMax;
 		}
 
 		// Only when some planned links were not placed are high-degree points dispelled.
-		if (linkMax > 0)
+		if (unplacedLinks > 0)
 		{
 			pointCache.dispelHighDegreePoints(this);
 		}
