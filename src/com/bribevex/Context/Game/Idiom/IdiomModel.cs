@@ -59,17 +59,17 @@ namespace com.bribevex.Context.Game.Idiom
 		/// -1 means not read yet. The first read of MaxTiLiCount loads it from the app config and
 		/// keeps it for the rest of the session.
 		/// </summary>
-		private int tiliCount = -1;
+		private int maxTiLiCount = -1;
 
 		public int MaxTiLiCount
 		{
 			get
 			{
-				if (this.tiliCount < 0)
+				if (this.maxTiLiCount < 0)
 				{
-					this.tiliCount = AppInfoConfig.GetAppMaxTiliCount();
+					this.maxTiLiCount = AppInfoConfig.GetAppMaxTiliCount();
 				}
-				return this.tiliCount;
+				return this.maxTiLiCount;
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace com.bribevex.Context.Game.Idiom
 
 		/// <summary>
 		/// Seconds needed to refill one point of stamina. -1 means not read yet, and it is cached
-		/// the same way as tiliCount.
+		/// the same way as maxTiLiCount.
 		/// </summary>
 		private int tiliTime = -1;
 
@@ -578,13 +578,13 @@ namespace com.bribevex.Context.Game.Idiom
 			}
 			else if (this.RecoverTiLiEndTime > 0L)
 			{
-				long a = this.RecoverTiLiEndTime - changeCount * this.EveryoneTiLiRecoverTime * 1000L;
-				long b = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * 1000L;
-				if (a > b)
+				long endTime = this.RecoverTiLiEndTime - changeCount * this.EveryoneTiLiRecoverTime * 1000L;
+				long latestEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * 1000L;
+				if (endTime > latestEndTime)
 				{
-					a = b;
+					endTime = latestEndTime;
 				}
-				this.RecoverTiLiEndTime = a;
+				this.RecoverTiLiEndTime = endTime;
 			}
 			else
 			{
@@ -608,8 +608,8 @@ namespace com.bribevex.Context.Game.Idiom
 				this.RecoverTiLiEndTime = 0L;
 				return;
 			}
-			int c = (int)Math.Ceiling((double)((float)RemainRecoverTiLiTime / (float)this.EveryoneTiLiRecoverTime));
-			this.TiLi = this.MaxTiLiCount - c;
+			int missingTiLi = (int)Math.Ceiling((double)((float)RemainRecoverTiLiTime / (float)this.EveryoneTiLiRecoverTime));
+			this.TiLi = this.MaxTiLiCount - missingTiLi;
 			if (this.TiLi >= this.MaxTiLiCount)
 			{
 				this.TiLi = this.MaxTiLiCount;
@@ -629,12 +629,12 @@ namespace com.bribevex.Context.Game.Idiom
 		/// </summary>
 		public int GetRandomLevel()
 		{
-			int num = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
-			while (num == this.RandomLevel)
+			int level = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
+			while (level == this.RandomLevel)
 			{
-				num = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
+				level = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
 			}
-			this.RandomLevel = num;
+			this.RandomLevel = level;
 			return this.RandomLevel;
 		}
 
@@ -691,12 +691,12 @@ namespace com.bribevex.Context.Game.Idiom
 		/// </summary>
 		public void SetIdiomDataByLevel(int level, Action action)
 		{
-			int num = level;
+			int fileLevel = level;
 			if (level > 400)
 			{
-				num = level % 200 + 200;
+				fileLevel = level % 200 + 200;
 			}
-			string url = string.Format(PathUtils.LinkLevelFilePath, num);
+			string url = string.Format(PathUtils.LinkLevelFilePath, fileLevel);
 			Debug.LogError("**************************************************当前关卡为：" + level.ToString());
 			Debug.Log(url);
 			ManagerMediator.HttpManager.DownloadFile(url, delegate(string str)
@@ -853,8 +853,8 @@ namespace com.bribevex.Context.Game.Idiom
 				return;
 			}
 			this.StopCheckRedPackage();
-			long num = this.LastOperationTime + this.LastRedRemainTime * 1000L;
-			int currentTimeToTargerTime = ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(num);
+			long targetTime = this.LastOperationTime + this.LastRedRemainTime * 1000L;
+			int currentTimeToTargerTime = ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(targetTime);
 			if (currentTimeToTargerTime <= 0)
 			{
 				this.IsPopupBigRedPacket = true;
