@@ -608,7 +608,7 @@ namespace com.bribevex.Context.Game.Idiom
 				this.RecoverTiLiEndTime = 0L;
 				return;
 			}
-			int missingTiLi = (int)Math.Ceiling((double)((float)RemainRecoverTiLiTime / (float)this.EveryoneTiLiRecoverTime));
+			int missingTiLi = (int)Math.Ceiling((float)RemainRecoverTiLiTime / this.EveryoneTiLiRecoverTime);
 			this.TiLi = this.MaxTiLiCount - missingTiLi;
 			if (this.TiLi >= this.MaxTiLiCount)
 			{
@@ -871,10 +871,10 @@ namespace com.bribevex.Context.Game.Idiom
 				" LastRedRemainTime,",
 				this.LastRedRemainTime
 			});
-			Singleton<CountDownTimeManager>.Instance.AddEveryDelegateToTimeCalc("CheckRedPackageByTime", (float)currentTimeToTargerTime, delegate(int pTime)
+			Singleton<CountDownTimeManager>.Instance.AddEveryDelegateToTimeCalc("CheckRedPackageByTime", currentTimeToTargerTime, delegate(int pTime)
 			{
 				// Stores the seconds left on each tick, so a restart can resume from them.
-				this.LastRedRemainTime = (long)pTime;
+				this.LastRedRemainTime = pTime;
 				if (pTime <= 0)
 				{
 					this.CheckRedPackageByTime();
