@@ -321,7 +321,7 @@ namespace com.bribevex.Context.Game.Idiom
 			ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(delegate()
 			{
 				this.SaveData();
-			}, 2147483647L);
+			}, SystemTimeManager.InvalidTime);
 			ManagerMediator.AudioManager.SetMute(AudioManager.AudioSetType.Short, true);
 			ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);
 			ManagerMediator.AudioManager.PlayAudio(AudioId.Close, false);
@@ -523,7 +523,7 @@ namespace com.bribevex.Context.Game.Idiom
 		{
 			Debug.Log(UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy);
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy += value;
-			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / 1000L;
+			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond;
 			Debug.Log(UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy);
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Save();
 		}
@@ -578,8 +578,8 @@ namespace com.bribevex.Context.Game.Idiom
 			}
 			else if (this.RecoverTiLiEndTime > 0L)
 			{
-				long endTime = this.RecoverTiLiEndTime - changeCount * this.EveryoneTiLiRecoverTime * 1000L;
-				long latestEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * 1000L;
+				long endTime = this.RecoverTiLiEndTime - changeCount * this.EveryoneTiLiRecoverTime * SystemTimeManager.MilliSecondsPerSecond;
+				long latestEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * SystemTimeManager.MilliSecondsPerSecond;
 				if (endTime > latestEndTime)
 				{
 					endTime = latestEndTime;
@@ -588,7 +588,7 @@ namespace com.bribevex.Context.Game.Idiom
 			}
 			else
 			{
-				this.RecoverTiLiEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * 1000L;
+				this.RecoverTiLiEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * SystemTimeManager.MilliSecondsPerSecond;
 			}
 			IdiomSignalManager.Instance.ViewSignalManager.IdiomMainUIRefreshSignal.Dispatch();
 			IdiomSignalManager.Instance.ViewSignalManager.IdiomFillInTheBlankSuccessUIRefreshSignal.Dispatch();
@@ -602,7 +602,7 @@ namespace com.bribevex.Context.Game.Idiom
 		/// </summary>
 		public void SetTiLiAndStartRecoverTime()
 		{
-			if (this.RecoverTiLiEndTime - ManagerMediator.SystemTimeManager.ServerTime <= 1000L)
+			if (this.RecoverTiLiEndTime - ManagerMediator.SystemTimeManager.ServerTime <= SystemTimeManager.MilliSecondsPerSecond)
 			{
 				this.TiLi = this.MaxTiLiCount;
 				this.RecoverTiLiEndTime = 0L;
@@ -754,19 +754,19 @@ namespace com.bribevex.Context.Game.Idiom
 		{
 			switch (id)
 			{
-			case 1:
+			case (int)ItemType.GOLD:
 				this.Gold += (int)count;
 				break;
-			case 3:
+			case (int)ItemType.REFRESH:
 				this.ItemRefreshCount += (int)count;
 				break;
-			case 4:
+			case (int)ItemType.BOMB:
 				this.ItemBombCount += (int)count;
 				break;
 			case 7:
 				this.AddEnergy((int)count);
 				break;
-			case 8:
+			case (int)ItemType.TIME:
 				this.ItemTimeCount += (int)count;
 				break;
 			}
@@ -853,7 +853,7 @@ namespace com.bribevex.Context.Game.Idiom
 				return;
 			}
 			this.StopCheckRedPackage();
-			long targetTime = this.LastOperationTime + this.LastRedRemainTime * 1000L;
+			long targetTime = this.LastOperationTime + this.LastRedRemainTime * SystemTimeManager.MilliSecondsPerSecond;
 			int currentTimeToTargerTime = ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(targetTime);
 			if (currentTimeToTargerTime <= 0)
 			{
