@@ -512,8 +512,8 @@ namespace com.bribevex.Context.Game.Idiom
                             return;
                         }
 
-                        var tempGameObject = go as GameObject;
-                        Model.trans_Map = tempGameObject.transform;
+                        var map = go as GameObject;
+                        Model.trans_Map = map.transform;
                         Model.trans_Map.gameObject.SetActive(true);
                         Model.trans_Map.name = "Map";
                         Model.CreatePoint = Model.trans_Map.Find("CreatePoint");
@@ -1150,11 +1150,11 @@ namespace com.bribevex.Context.Game.Idiom
                     {
                         Destroy(spray);
                         // The water colour is picked at random on every match, from inputs 1 to 8.
-                        string random = Model.GetRandomMixColor(UnityEngine.Random.Range(1, 9)).ToString();
+                        string colorName = Model.GetRandomMixColor(UnityEngine.Random.Range(1, 9)).ToString();
                         GameObject.Find("CubWater").GetComponent<SpriteRenderer>().sprite =
-                            Resources.Load<Sprite>("UI/Atlases/Small/Water/" + random);
+                            Resources.Load<Sprite>("UI/Atlases/Small/Water/" + colorName);
                         GameObject.Find("waterLine").GetComponent<SpriteRenderer>().sprite =
-                            Resources.Load<Sprite>("UI/Atlases/Small/Water/" + random + 1);
+                            Resources.Load<Sprite>("UI/Atlases/Small/Water/" + colorName + 1);
                         // Each match removes two fruits and raises the water by 0.33 × 2 / total.
                         // With 40 fruits that is 0.0165 per match, and clearing the board lifts
                         // the water 0.33 in all, from 5.82 to 6.15.
@@ -1288,15 +1288,15 @@ namespace com.bribevex.Context.Game.Idiom
             }
             HideTip();
 									
-            List<LinkPoint> _points = RecommondTip();
+            List<LinkPoint> tipPoints = RecommondTip();
             // Fewer than two points means no linkable pair exists. UseBoomTool relies on this
             // false to do nothing.
-            if (_points.Count < 2)
+            if (tipPoints.Count < 2)
             {
                 return false;
             }
-            Model.G3 = Model.CurGO[_points[0].x, _points[0].y];
-            Model.G4 = Model.CurGO[_points[1].x, _points[1].y];
+            Model.G3 = Model.CurGO[tipPoints[0].x, tipPoints[0].y];
+            Model.G4 = Model.CurGO[tipPoints[1].x, tipPoints[1].y];
             Model._selectEffect1.SetActive(false);
             Model._selectEffect2.SetActive(false);
             // Showing a hint drops any half-made selection, so the next tap starts a new pair.
@@ -1313,22 +1313,22 @@ namespace com.bribevex.Context.Game.Idiom
 		public List<LinkPoint> RecommondTip()
         {
             List<LinkPoint> points = new List<LinkPoint>();
-            List<LinkPoint> _points = GetCurExistPoint();
+            List<LinkPoint> existPoints = GetCurExistPoint();
             // Every linkable pair is collected, each in both orders. Only the count and the first
             // two entries are used, so the hint is a pair found while searching from the last
             // tile.
-            for (int i = _points.Count - 1; i >= 0; i--)
+            for (int i = existPoints.Count - 1; i >= 0; i--)
             {
 
-                for (int j = _points.Count - 1; j >= 0; j--)
+                for (int j = existPoints.Count - 1; j >= 0; j--)
                 {
                     if (i != j)
                     {
 
-                        if (LinkUpProcessor.getInstance().isCanLink(_points[i], _points[j]))
+                        if (LinkUpProcessor.getInstance().isCanLink(existPoints[i], existPoints[j]))
                         {
-                            points.Add(_points[i]);
-                            points.Add(_points[j]);
+                            points.Add(existPoints[i]);
+                            points.Add(existPoints[j]);
                             break;
                         }
                     }
@@ -1428,14 +1428,14 @@ namespace com.bribevex.Context.Game.Idiom
 
         public void GetLinePathPoint(LinkDesc _des)
         {
-            int num = 1;
+            int pointsPerCell = 1;
             Model.linePathPoint.Clear();
             switch (_des.linkType)
             {
                 case LinkType.Direct:
                     if (_des.points[0].x == _des.points[1].x)
                     {
-                        for (int _y = Mathf.Min(_des.points[0].y, _des.points[1].y); _y <= Mathf.Max(_des.points[0].y, _des.points[1].y); _y += 1 / num)
+                        for (int _y = Mathf.Min(_des.points[0].y, _des.points[1].y); _y <= Mathf.Max(_des.points[0].y, _des.points[1].y); _y += 1 / pointsPerCell)
                         {
                             Vector3 _path1 = new Vector3(_des.points[0].x + 1, _y + 1, 0);
                             Model.linePathPoint.Add(_path1);
@@ -1443,7 +1443,7 @@ namespace com.bribevex.Context.Game.Idiom
                     }
                     else
                     {
-                        for (int _x = Mathf.Min(_des.points[0].x, _des.points[1].x); _x <= Mathf.Max(_des.points[0].x, _des.points[1].x); _x += 1 / num)
+                        for (int _x = Mathf.Min(_des.points[0].x, _des.points[1].x); _x <= Mathf.Max(_des.points[0].x, _des.points[1].x); _x += 1 / pointsPerCell)
                         {
                             Vector3 _path1 = new Vector3(_x + 1, _des.points[0].y + 1, 0);
                             Model.linePathPoint.Add(_path1);
@@ -1456,7 +1456,7 @@ namespace com.bribevex.Context.Game.Idiom
                         {
                             if (_des.points[0].y < _des.crossPoint.y)
                             {
-                                for (int _y = _des.points[0].y; _y < _des.crossPoint.y; _y += 1 / num)
+                                for (int _y = _des.points[0].y; _y < _des.crossPoint.y; _y += 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_des.points[0].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1464,7 +1464,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else if (_des.points[0].y > _des.crossPoint.y)
                             {
-                                for (int _y = _des.points[0].y; _y > _des.crossPoint.y; _y -= 1 / num)
+                                for (int _y = _des.points[0].y; _y > _des.crossPoint.y; _y -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_des.points[0].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1473,7 +1473,7 @@ namespace com.bribevex.Context.Game.Idiom
 
                             if (_des.crossPoint.x < _des.points[1].x)
                             {
-                                for (int _x = _des.crossPoint.x; _x <= _des.points[1].x; _x += 1 / num)
+                                for (int _x = _des.crossPoint.x; _x <= _des.points[1].x; _x += 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_x + 1, _des.points[1].y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1481,7 +1481,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else
                             {
-                                for (int _x = _des.crossPoint.x; _x >= _des.points[1].x; _x -= 1 / num)
+                                for (int _x = _des.crossPoint.x; _x >= _des.points[1].x; _x -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_x + 1, _des.points[1].y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1492,7 +1492,7 @@ namespace com.bribevex.Context.Game.Idiom
                         {
                             if (_des.points[0].x < _des.crossPoint.x)
                             {
-                                for (int _x = _des.points[0].x; _x < _des.crossPoint.x; _x += 1 / num)
+                                for (int _x = _des.points[0].x; _x < _des.crossPoint.x; _x += 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_x + 1, _des.points[0].y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1500,7 +1500,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else if (_des.points[0].x > _des.crossPoint.x)
                             {
-                                for (int _x = _des.points[0].x; _x > _des.crossPoint.x; _x -= 1 / num)
+                                for (int _x = _des.points[0].x; _x > _des.crossPoint.x; _x -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_x + 1, _des.points[0].y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1509,7 +1509,7 @@ namespace com.bribevex.Context.Game.Idiom
 							
                             if (_des.crossPoint.y < _des.points[1].y)
                             {
-                                for (int _y = _des.crossPoint.y; _y <= _des.points[1].y; _y += 1 / num)
+                                for (int _y = _des.crossPoint.y; _y <= _des.points[1].y; _y += 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_des.points[1].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1517,7 +1517,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else
                             {
-                                for (int _y = _des.crossPoint.y; _y >= _des.points[1].y; _y -= 1 / num)
+                                for (int _y = _des.crossPoint.y; _y >= _des.points[1].y; _y -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_des.points[1].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1533,7 +1533,7 @@ namespace com.bribevex.Context.Game.Idiom
                         {
                             if (_des.points[0].y < _des.parallelPoints[i].y)
                             {
-                                for (int _y = _des.points[0].y; _y < _des.parallelPoints[i].y; _y += 1 / num)
+                                for (int _y = _des.points[0].y; _y < _des.parallelPoints[i].y; _y += 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_des.points[0].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1541,7 +1541,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else if (_des.points[0].y > _des.parallelPoints[i].y)
                             {
-                                for (int _y = _des.points[0].y; _y > _des.parallelPoints[i].y; _y -= 1 / num)
+                                for (int _y = _des.points[0].y; _y > _des.parallelPoints[i].y; _y -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_des.points[0].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1550,7 +1550,7 @@ namespace com.bribevex.Context.Game.Idiom
 
                             if (_des.parallelPoints[i].x < _des.parallelPoints[i != 0 ? 0 : 1].x)
                             {
-                                for (int _x = _des.parallelPoints[i].x; _x < _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x += 1 / num)
+                                for (int _x = _des.parallelPoints[i].x; _x < _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x += 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_x + 1, _des.parallelPoints[i].y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1558,7 +1558,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else if (_des.parallelPoints[i].x > _des.parallelPoints[(i != 0 ? 0 : 1)].x)
                             {
-                                for (int _x = _des.parallelPoints[i].x; _x > _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x -= 1 / num)
+                                for (int _x = _des.parallelPoints[i].x; _x > _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_x + 1, _des.parallelPoints[i].y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1567,7 +1567,7 @@ namespace com.bribevex.Context.Game.Idiom
 
                             if (_des.parallelPoints[(i != 0 ? 0 : 1)].y < _des.points[1].y)
                             {
-                                for (int _y = _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y <= _des.points[1].y; _y += 1 / num)
+                                for (int _y = _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y <= _des.points[1].y; _y += 1 / pointsPerCell)
                                 {
                                     Vector3 _path3 = new Vector3(_des.points[1].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path3);
@@ -1575,7 +1575,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else
                             {
-                                for (int _y = _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y >= _des.points[1].y; _y -= 1 / num)
+                                for (int _y = _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y >= _des.points[1].y; _y -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path3 = new Vector3(_des.points[1].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path3);
@@ -1586,7 +1586,7 @@ namespace com.bribevex.Context.Game.Idiom
                         {
                             if (_des.points[0].x < _des.parallelPoints[i].x)
                             {
-                                for (int _x = _des.points[0].x; _x < _des.parallelPoints[i].x; _x += 1 / num)
+                                for (int _x = _des.points[0].x; _x < _des.parallelPoints[i].x; _x += 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_x + 1, _des.points[0].y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1594,7 +1594,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else if (_des.points[0].x > _des.parallelPoints[i].x)
                             {
-                                for (int _x = _des.points[0].x; _x > _des.parallelPoints[i].x; _x -= 1 / num)
+                                for (int _x = _des.points[0].x; _x > _des.parallelPoints[i].x; _x -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path1 = new Vector3(_x + 1, _des.points[0].y + 1, 0);
                                     Model.linePathPoint.Add(_path1);
@@ -1603,7 +1603,7 @@ namespace com.bribevex.Context.Game.Idiom
 
                             if (_des.parallelPoints[i].y < _des.parallelPoints[(i != 0 ? 0 : 1)].y)
                             {
-                                for (int _y = _des.parallelPoints[i].y; _y < _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y += 1 / num)
+                                for (int _y = _des.parallelPoints[i].y; _y < _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y += 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_des.parallelPoints[i].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1611,7 +1611,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else if (_des.parallelPoints[i].y > _des.parallelPoints[(i != 0 ? 0 : 1)].y)
                             {
-                                for (int _y = _des.parallelPoints[i].y; _y > _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y -= 1 / num)
+                                for (int _y = _des.parallelPoints[i].y; _y > _des.parallelPoints[(i != 0 ? 0 : 1)].y; _y -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path2 = new Vector3(_des.parallelPoints[i].x + 1, _y + 1, 0);
                                     Model.linePathPoint.Add(_path2);
@@ -1620,7 +1620,7 @@ namespace com.bribevex.Context.Game.Idiom
 
                             if (_des.parallelPoints[(i != 0 ? 0 : 1)].x < _des.points[1].x)
                             {
-                                for (int _x = _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x <= _des.points[1].x; _x += 1 / num)
+                                for (int _x = _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x <= _des.points[1].x; _x += 1 / pointsPerCell)
                                 {
                                     Vector3 _path3 = new Vector3(_x + 1, _des.points[1].y + 1, 0);
                                     Model.linePathPoint.Add(_path3);
@@ -1628,7 +1628,7 @@ namespace com.bribevex.Context.Game.Idiom
                             }
                             else
                             {
-                                for (int _x = _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x >= _des.points[1].x; _x -= 1 / num)
+                                for (int _x = _des.parallelPoints[(i != 0 ? 0 : 1)].x; _x >= _des.points[1].x; _x -= 1 / pointsPerCell)
                                 {
                                     Vector3 _path3 = new Vector3(_x + 1, _des.points[1].y + 1, 0);
                                     Model.linePathPoint.Add(_path3);
@@ -1730,8 +1730,8 @@ namespace com.bribevex.Context.Game.Idiom
                             {
                                 return;
                             }
-                            var _obj = go as GameObject;
-                            _obj.transform.position = new Vector3(tempX * Model.XMove + Model.XBegin,
+                            var tile = go as GameObject;
+                            tile.transform.position = new Vector3(tempX * Model.XMove + Model.XBegin,
                                 tempY * Model.YMove + Model.YBegin, 0);
                             // An itemId of 0 marks an empty cell. No texture is loaded for it, and
                             // below it loses its collider and its child, so it can never be
@@ -1742,32 +1742,32 @@ namespace com.bribevex.Context.Game.Idiom
                                     "Texture/Fruit/Fruit_" +
                                     LinkUpProcessor.getInstance().linkBoard.board[tempX - 1, tempY - 1].itemId
                                         .ToString(),
-                                    (ok1, obj) =>
+                                    (ok1, texture) =>
                                     {
                                         if (ok1)
                                         {
                                             // The 80x80 rect assumes every fruit texture is at
                                             // least 80 pixels square, taken from the bottom-left
                                             // corner.
-                                            Sprite sprite = Sprite.Create(obj, new Rect(0, 0, 80, 80),
+                                            Sprite sprite = Sprite.Create(texture, new Rect(0, 0, 80, 80),
                                                 new Vector2(0.5f, 0.5f));
-                                            _obj.transform.GetComponent<SpriteRenderer>().sprite = sprite;
+                                            tile.transform.GetComponent<SpriteRenderer>().sprite = sprite;
                                         }
                                     });
                             }
 
                             // CurGO and Fruit.X/Y are 0-based while the loop is 1-based. The board
                             // is indexed [column, row] everywhere in this class.
-                            Model.CurGO[tempX - 1, tempY - 1] = _obj;
-                            _obj.GetComponent<Fruit>().X = tempX - 1;
-                            _obj.GetComponent<Fruit>().Y = tempY - 1;
-                            _obj.GetComponent<Fruit>().ItemID =
+                            Model.CurGO[tempX - 1, tempY - 1] = tile;
+                            tile.GetComponent<Fruit>().X = tempX - 1;
+                            tile.GetComponent<Fruit>().Y = tempY - 1;
+                            tile.GetComponent<Fruit>().ItemID =
                                 LinkUpProcessor.getInstance().linkBoard.board[tempX - 1, tempY - 1].itemId;
-                            _obj.GetComponent<Fruit>().SetColorByItemID();
-                            if (_obj.GetComponent<Fruit>().ItemID == 0)
+                            tile.GetComponent<Fruit>().SetColorByItemID();
+                            if (tile.GetComponent<Fruit>().ItemID == 0)
                             {
-                                Destroy(_obj.transform.GetComponent<BoxCollider>());
-                                _obj.transform.GetChild(0).gameObject.SetActive(false);
+                                Destroy(tile.transform.GetComponent<BoxCollider>());
+                                tile.transform.GetChild(0).gameObject.SetActive(false);
                             }
                         });
                 }
@@ -2129,22 +2129,22 @@ namespace com.bribevex.Context.Game.Idiom
             // keeps its partner and the board stays clearable.
             points.Sort((a, b) => a["ItemID"] == b["ItemID"] ? 0 : (a["ItemID"] < b["ItemID"] ? 1 : -1));
             // With an odd count the last tile is never swapped.
-            int counts = points.Count / 2;
-            for (int i = 0; i < counts; i++)
+            int half = points.Count / 2;
+            for (int i = 0; i < half; i++)
             {
                 var point1 = points[i];
-                var point2 = points[counts + i];
+                var point2 = points[half + i];
                 LinkUpProcessor.getInstance().linkBoard.board[point1["X"], point1["Y"]].itemId = point2["ItemID"];
                 LinkUpProcessor.getInstance().linkBoard.board[point2["X"], point2["Y"]].itemId = point1["ItemID"];
                 RSimpleResourceLoader<RTexture2DLoader, Texture2D>.Load(
                     "Texture/Fruit/Fruit_" +
                     LinkUpProcessor.getInstance().linkBoard.board[point1["X"], point1["Y"]].itemId
                         .ToString(),
-                    (ok1, obj) =>
+                    (ok1, texture) =>
                     {
                         if (ok1)
                         {
-                            Sprite sprite = Sprite.Create(obj, new Rect(0, 0, 80, 80),
+                            Sprite sprite = Sprite.Create(texture, new Rect(0, 0, 80, 80),
                                 new Vector2(0.5f, 0.5f));
                             Model.CurGO[point1["X"], point1["Y"]].transform.GetComponent<SpriteRenderer>()
                                 .sprite = sprite;
@@ -2154,11 +2154,11 @@ namespace com.bribevex.Context.Game.Idiom
                     "Texture/Fruit/Fruit_" +
                     LinkUpProcessor.getInstance().linkBoard.board[point2["X"], point2["Y"]].itemId
                         .ToString(),
-                    (ok1, obj) =>
+                    (ok1, texture) =>
                     {
                         if (ok1)
                         {
-                            Sprite sprite = Sprite.Create(obj, new Rect(0, 0, 80, 80),
+                            Sprite sprite = Sprite.Create(texture, new Rect(0, 0, 80, 80),
                                 new Vector2(0.5f, 0.5f));
                             Model.CurGO[point2["X"], point2["Y"]].transform.GetComponent<SpriteRenderer>()
                                 .sprite = sprite;
