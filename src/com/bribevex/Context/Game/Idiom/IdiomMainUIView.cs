@@ -156,7 +156,7 @@ namespace com.bribevex.Context.Game.Idiom
 		/// 是否显示过红包提醒。
 		/// </summary>
 		public bool _isShowRedPacketRemind = false;
-		int isShineRotate;
+		int lightStep;
 		protected override void InitAfterShow()
 		{
 			#region 顶部刘海屏幕适配
@@ -236,8 +236,8 @@ namespace com.bribevex.Context.Game.Idiom
 				{
 					if (ok)
 					{
-						var gameObject = go as GameObject;
-						Model.trans_Map = gameObject.transform;
+						var map = go as GameObject;
+						Model.trans_Map = map.transform;
 						Model.trans_Map.gameObject.SetActive(true);
 						Model.trans_Map.name = "Map";
 						Model.CreatePoint = Model.trans_Map.Find("CreatePoint");
@@ -270,8 +270,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._line1 = gameObject.GetComponent<LineRenderer>();
+					var line = go as GameObject;
+					Model._line1 = line.GetComponent<LineRenderer>();
 					Model._line1.gameObject.name = "line1";
 					SetLineWidthAndvertex(0, 0.3f, 0.3f, Model._line1);
 				}
@@ -292,8 +292,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._selectEffect1 = gameObject;
+					var effect1 = go as GameObject;
+					Model._selectEffect1 = effect1;
 					Model._selectEffect1.SetActive(false);
 				}
 			});
@@ -302,8 +302,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._selectEffect2 = gameObject;
+					var effect2 = go as GameObject;
+					Model._selectEffect2 = effect2;
 					Model._selectEffect2.SetActive(false);
 				}
 			});
@@ -315,9 +315,9 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
-					Model._tipPointEffect1 = gameObject;
+					var tip1 = go as GameObject;
+					tip1.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+					Model._tipPointEffect1 = tip1;
 					Model._tipPointEffect1.SetActive(false);
 				}
 			});
@@ -326,9 +326,9 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
-					Model._tipPointEffect2 = gameObject;
+					var tip2 = go as GameObject;
+					tip2.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+					Model._tipPointEffect2 = tip2;
 					Model._tipPointEffect2.SetActive(false);
 				}
 			});
@@ -340,8 +340,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._clearScreen = gameObject;
+					var clearScreen = go as GameObject;
+					Model._clearScreen = clearScreen;
 					Model._clearScreen.transform.position = new Vector3(4.9f, 7.1f, 0);
 					Model._clearScreen.SetActive(false);
 				}
@@ -381,11 +381,11 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				// Steps the light 15 degrees every 0.1 s; 24 steps make 360 degrees, so the
 				// counter wraps at 24 and one full turn takes 2.4 s.
-				RotateLight(isShineRotate * 15);
-				isShineRotate++;
-				if (isShineRotate >= 24)
+				RotateLight(lightStep * 15);
+				lightStep++;
+				if (lightStep >= 24)
 				{
-					isShineRotate = 0;
+					lightStep = 0;
 				}
 			}, 0.1f, false, "LightMainAni");
 		}
@@ -449,7 +449,7 @@ namespace com.bribevex.Context.Game.Idiom
 
 		public void RefreshDailyRedDot()
 		{
-			bool flag = false;
+			bool hasUnclaimedMission = false;
 			// Checks daily missions 1 to 4 from the table; index i in DailyMissionData is the
 			// claimed flag for row i + 1.
 			for (int i = 0; i < 4; i++)
@@ -471,11 +471,11 @@ namespace com.bribevex.Context.Game.Idiom
 				// yet.
 				if (progress >= record.Count && !UnitySDKManager.Instance.GameRecord.Role.DailyMissionData[i])
 				{
-					flag = true;
+					hasUnclaimedMission = true;
 					break;
 				}
 			}
-			TaskRedDot.SetActiveSilent(flag);
+			TaskRedDot.SetActiveSilent(hasUnclaimedMission);
 		}
 
 		public void RefreshSignRedDot()

@@ -64,7 +64,7 @@ namespace com.bribevex.Context.Game.Idiom
         /// <summary>
         /// Counts 0 to 3, giving light angles 0, 15, 30 and 45 degrees, one step every 0.5 seconds.
         /// </summary>
-        int isShineRotate = 0;//是否转动灯光
+        int lightStep = 0;//灯光转动的步数
         BrickConstantsConfig _config;
 
         float _money;
@@ -104,11 +104,11 @@ namespace com.bribevex.Context.Game.Idiom
         {
             ManagerMediator.TaskQueueManager.LoopAction(() =>
             {
-                RotateLight(isShineRotate * 15);
-                isShineRotate++;
-                if (isShineRotate >= 4)
+                RotateLight(lightStep * 15);
+                lightStep++;
+                if (lightStep >= 4)
                 {
-                    isShineRotate = 0;
+                    lightStep = 0;
                 }
             }, 0.5f, false, "LightAni");
 
@@ -292,7 +292,7 @@ namespace com.bribevex.Context.Game.Idiom
             // The bonus becomes claimable after N times (claims+1) spins. For example, with N=5
             // and one claim made, it unlocks at 10 spins.
             bool isCanLing = Model.TurntableTimes >= _config.Extra_Box_Luck_Draw_NUM * (Model.TurntableRewardTimes + 1);
-            int tempTime = Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM;
+            int spinsInGroup = Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM;
             Tip.gameObject.SetActiveSilent(!isCanLing);
             if (isCanLing)
             {
@@ -300,7 +300,7 @@ namespace com.bribevex.Context.Game.Idiom
             }
             else
             {
-                Tip.text = ManagerMediator.TextDict.GetString(TextDictType.TurnTip,_config.Extra_Box_Luck_Draw_NUM - tempTime) ;
+                Tip.text = ManagerMediator.TextDict.GetString(TextDictType.TurnTip,_config.Extra_Box_Luck_Draw_NUM - spinsInGroup) ;
                 // Progress within the current group of N spins. For example, 7 spins with N=5
                 // gives 2/5 = 0.4.
                 Progress.fillAmount = (Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM) / (float)_config.Extra_Box_Luck_Draw_NUM;
