@@ -45,8 +45,8 @@ namespace com.bribevex.Context.Game.Idiom
             {
                 return;
             }
-            var listViewATest = go.TouchAutoInjectUI<BallGeXingHuaElementView>();
-            listViewATest.Refresh(_view, dataIndex);
+            var element = go.TouchAutoInjectUI<BallGeXingHuaElementView>();
+            element.Refresh(_view, dataIndex);
         }
         class BallGeXingHuaElementView : AutoInjectUI
         {

@@ -184,12 +184,12 @@ namespace com.bribevex.Context.Game.Idiom
                 {
                     if (ok)
                     {
-                        GameObject newObj = go as GameObject;
-                        newObj.transform.position = GoldFrom.position;
-                        newObj.transform.DOMove(GoldTo.position, 0.6f);
+                        GameObject coin = go as GameObject;
+                        coin.transform.position = GoldFrom.position;
+                        coin.transform.DOMove(GoldTo.position, 0.6f);
                         // The lifetime equals the tween length, so each coin is destroyed as it
                         // reaches the target.
-                        Destroy(newObj, 0.6f);
+                        Destroy(coin, 0.6f);
                     }
                 });
             }

@@ -54,10 +54,10 @@ namespace com.bribevex.Context.Game.Idiom
                 {
                     
 
-                    var model = ManagerMediator.DataManager.GetTableData<TableTemplateItem>(types[i]);
-                    if (model != null)
+                    var template = ManagerMediator.DataManager.GetTableData<TableTemplateItem>(types[i]);
+                    if (template != null)
                     {
-                        RSpriteLoader.SetSprite(img_Item[i], model.BigSpriteId);
+                        RSpriteLoader.SetSprite(img_Item[i], template.BigSpriteId);
                         txt_Item[i].text = values[i].ToString();
                         // Items are granted when the popup shows, not when it is closed.
                         Model.AddItem(types[i], values[i]);

@@ -84,8 +84,8 @@ namespace com.bribevex.Context.Game.Idiom
             {
                 // Coordinate table rows are keyed by absolute level number, so a level with no row
                 // would fail here.
-                int index = _dataIndex * 10 + i + 1;
-                TableTemplateCoordinate tableData = ManagerMediator.DataManager.GetTableData<TableTemplateCoordinate>(index);
+                int level = _dataIndex * 10 + i + 1;
+                TableTemplateCoordinate tableData = ManagerMediator.DataManager.GetTableData<TableTemplateCoordinate>(level);
                 trans_levels[i].localPosition = new UnityEngine.Vector3(tableData.itemX, tableData.itemY, 0);
             }
             // 刷新显示
@@ -135,8 +135,8 @@ namespace com.bribevex.Context.Game.Idiom
             // refreshing states is overwritten from the table.
             for (int i = 0; i < trans_levels.Length; i++)
             {
-                int index = _dataIndex * 10 + (i + 1);
-                TableTemplateCoordinate tableData = ManagerMediator.DataManager.GetTableData<TableTemplateCoordinate>(index);
+                int level = _dataIndex * 10 + (i + 1);
+                TableTemplateCoordinate tableData = ManagerMediator.DataManager.GetTableData<TableTemplateCoordinate>(level);
                 trans_levels[i].localPosition = new UnityEngine.Vector3(tableData.itemX, tableData.itemY, 0);
             }
             for (int i = 0; i < Obj_Stars.Length; i++)
@@ -212,68 +212,68 @@ namespace com.bribevex.Context.Game.Idiom
         /// </summary>
         public void SetStarNum(int index, int level)
         {
-            LevelStarSerializableDictionary starnum = UnitySingletonPersistent<SDK.UnitySDKManager>.Instance.GameRecord.Role.LevelStarDictionary;
-            GameObject[] game;
+            LevelStarSerializableDictionary levelStars = UnitySingletonPersistent<SDK.UnitySDKManager>.Instance.GameRecord.Role.LevelStarDictionary;
+            GameObject[] stars;
             switch (index)
             {
                 case 0:
-                    game = Obj_StarsNum1;
+                    stars = Obj_StarsNum1;
                     break;
                 case 1:
-                    game = Obj_StarsNum2;
+                    stars = Obj_StarsNum2;
                     break;
                 case 2:
-                    game = Obj_StarsNum3;
+                    stars = Obj_StarsNum3;
                     break;
                 case 3:
-                    game = Obj_StarsNum4;
+                    stars = Obj_StarsNum4;
                     break;
                 case 4:
-                    game = Obj_StarsNum5;
+                    stars = Obj_StarsNum5;
                     break;
                 case 5:
-                    game = Obj_StarsNum6;
+                    stars = Obj_StarsNum6;
                     break;
                 case 6:
-                    game = Obj_StarsNum7;
+                    stars = Obj_StarsNum7;
                     break;
                 case 7:
-                    game = Obj_StarsNum8;
+                    stars = Obj_StarsNum8;
                     break;
                 case 8:
-                    game = Obj_StarsNum9;
+                    stars = Obj_StarsNum9;
                     break;
                 case 9:
-                    game = Obj_StarsNum10;
+                    stars = Obj_StarsNum10;
                     break;
                 default:
-                    game = Obj_StarsNum1;
+                    stars = Obj_StarsNum1;
                     break;
             }
             for (int i = 0; i < 3; i++)
             {
                 // Throws if level has no entry in the star record; a count of 3 or more lights all
                 // three stars.
-                if (i < starnum[level])
+                if (i < levelStars[level])
                 {
-                    game[i].SetActive(true);
+                    stars[i].SetActive(true);
                 }
                 else
                 {
-                    game[i].SetActive(false);
+                    stars[i].SetActive(false);
                 }
             }
         }
         public IEnumerator StartGameCoroutine(int level)
         {
-            // num is the slot on this page, e.g. level 27 gives slot 6.
-            int num = (level - 1) % 10;
+            // The slot on this page, e.g. level 27 gives slot 6.
+            int slot = (level - 1) % 10;
             // Compares the slot against the absolute level, so this guard only stops slots above
             // Level; StartGame does the real level check.
-            if (num > Singleton<IdiomModel>.Instance.Level) yield break;
+            if (slot > Singleton<IdiomModel>.Instance.Level) yield break;
             // The energy animation starts from the tapped stage's world position before energy is
             // checked.
-            Singleton<IdiomSignalManager>.Instance.ViewSignalManager.IdiomUseEnergySignal.Dispatch(trans_levels[num].position);
+            Singleton<IdiomSignalManager>.Instance.ViewSignalManager.IdiomUseEnergySignal.Dispatch(trans_levels[slot].position);
             if (Singleton<IdiomModel>.Instance.CheckEnergyLack())
             {
                 StartGame(level);
