@@ -402,11 +402,11 @@ namespace com.bribevex.Context.Game.Idiom
             // exactly 16:9 the size is 6.4 and the y position is 6.5. At 2:1 (for example
             // 2160x1080) the difference is 0.222, giving size 7.2 and y 6.74. Screens wider than
             // 16:9 shrink both values.
-            Model.GameCamera.orthographicSize = (((float) Screen.height / (float) Screen.width) - 16.0f / 9) *
+            Model.GameCamera.orthographicSize = (((float) Screen.height / Screen.width) - 16.0f / 9) *
                                                 StaticOrthographicSizeValue + 6.4f;
 
             Model.GameCamera.transform.position = new Vector3(4.84f,
-                6.5f + (((float) Screen.height / (float) Screen.width) - 16.0f / 9) * StaticPostionValue, 0);
+                6.5f + (((float) Screen.height / Screen.width) - 16.0f / 9) * StaticPostionValue, 0);
         }
 
         public void PlayBGM()
