@@ -363,7 +363,7 @@ namespace com.bribevex.Context.Game.Idiom
 				Player.localPosition = Model.PlayerPosition;
 				// Otherwise it moves from the last stored position to the new one over 1 s after a
 				// 0.3 s delay.
-				var tweener = Player.DOLocalMove(position, 1f).SetDelay(0.3f);
+				Player.DOLocalMove(position, 1f).SetDelay(0.3f);
 				Model.PlayerPosition = position;
 			}
 		}
