@@ -366,12 +366,12 @@ namespace com.bribevex.Context.Game.Idiom
             // bubbles hide within 20 s. Between 20 and 60 s, whatever is showing is left as is.
             if (UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy < Model.MaxEnergy)
             {
-                if (ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime > 60)
+                if (ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime > 60)
                 {
                     IdiomGold.SetActive(false);
                     IdiomReward.SetActive(true);
                 }
-                else if (ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime <= 20)
+                else if (ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime <= 20)
                 {
                     IdiomReward.SetActive(false);
                     IdiomGold.SetActive(false);
@@ -380,7 +380,7 @@ namespace com.bribevex.Context.Game.Idiom
             else
             {
                 IdiomReward.SetActive(false);
-                if (ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime > 60)
+                if (ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime > 60)
                 {
                     IdiomGold.SetActive(true);
                 }

@@ -536,7 +536,7 @@ namespace com.bribevex.Context.Game.Idiom
 			if (UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime <= 0)
 			{
 				UnitySDKManager.Instance.GameRecord.Role.Energy = Model.MaxEnergy;
-				UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / 1000;
+				UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond;
 				UnitySDKManager.Instance.GameRecord.Save();
 			}
 			else if (UnitySDKManager.Instance.GameRecord.Role.Energy < Model.MaxEnergy)
@@ -544,7 +544,7 @@ namespace com.bribevex.Context.Game.Idiom
 				// Refill is one point per full 300 seconds since LastGetEnergyTime, truncated.
 				// Example: 750 s elapsed gives 2 points, and the timestamp advances by 600 so the
 				// 150 s remainder carries into the next point.
-				int countEnergy = (int)(ManagerMediator.SystemTimeManager.ServerTime / 1000 - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime) / 300;
+				int countEnergy = (int)(ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime) / 300;
 				if (countEnergy > 0)
 				{
 					UnitySDKManager.Instance.GameRecord.Role.Energy += countEnergy;
@@ -567,7 +567,7 @@ namespace com.bribevex.Context.Game.Idiom
 			int energyValue = UnitySDKManager.Instance.GameRecord.Role.Energy;
 			// Seconds left until the next point. Example: 130 s since the last stamp leaves 170,
 			// shown as 02:50. The value is only displayed while energy is below the maximum.
-			long leftTime = 300 - (ManagerMediator.SystemTimeManager.ServerTime / 1000 - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime);
+			long leftTime = 300 - (ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime);
 			EnergyValue.text = energyValue.ToString();
 			EnergyTime.text = energyValue < Model.MaxEnergy ? (leftTime / 60).ToString("D2") + ":" + (leftTime % 60).ToString("D2") : "已满";
 			if (UnitySDKManager.Instance.GameRecord.Role.Energy < Model.MaxEnergy)
@@ -575,12 +575,12 @@ namespace com.bribevex.Context.Game.Idiom
 				// Bubble timing in seconds since Model.LastBubbleTime: above 60 shows the energy
 				// reward bubble; 20 or less hides both; between 21 and 60 both are left as they
 				// were.
-				if ((ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime) > 60)
+				if ((ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime) > 60)
 				{
 					IdiomGold.SetActive(false);
 					IdiomReward.SetActive(true);
 				}
-				else if ((ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime) <= 20)
+				else if ((ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime) <= 20)
 				{
 					IdiomReward.SetActive(false);
 					IdiomGold.SetActive(false);
@@ -591,7 +591,7 @@ namespace com.bribevex.Context.Game.Idiom
 				IdiomReward.SetActive(false);
 				// At full energy the reward bubble is always hidden and only the gold bubble can
 				// appear, once more than 60 seconds have passed.
-				if ((ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime) > 60)
+				if ((ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime) > 60)
 				{
 					IdiomGold.SetActive(true);
 				}

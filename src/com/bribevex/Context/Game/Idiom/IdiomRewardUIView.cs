@@ -31,7 +31,7 @@ namespace com.bribevex.Context.Game.Idiom
         public void GetEvent()
         {
             // 主界面和关卡界面的气泡在领取后隐藏，60秒后再出现
-            Model.LastBubbleTime = ManagerMediator.SystemTimeManager.ServerTime / 1000;
+            Model.LastBubbleTime = ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond;
             Model.AddItem(Model.qipaoId, Model.qipaoNum);
             Singleton<UISignalManager>.Instance.CloseUISignal.Dispatch(UIName);
         }
