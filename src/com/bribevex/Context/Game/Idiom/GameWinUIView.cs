@@ -83,7 +83,7 @@ namespace com.bribevex.Context.Game.Idiom
             // item type 1, before any popup.
             int goldCount = starCount * 20;
             txt_Gold.text = goldCount.ToString();
-            Model.AddItem(1, goldCount);
+            Model.AddItem((int)ItemType.GOLD, goldCount);
 
             // With red cash available, exactly one of Gift1 or Gift2 is hidden and Gift3 stays.
             // Without it, Gift3 is hidden and both Gift1 and Gift2 stay.
@@ -216,7 +216,7 @@ namespace com.bribevex.Context.Game.Idiom
                     return;
                 }
                 //第一个加金币
-                revType = 1;
+                revType = (int)ItemType.GOLD;
                 value = 20;
                 Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam
                 {
@@ -267,7 +267,7 @@ namespace com.bribevex.Context.Game.Idiom
             {
                 case 1:
                     //获取金币
-                    revType = 1;
+                    revType = (int)ItemType.GOLD;
                     value = MathUtils.Random(150, 201);
                     AllSDKManager.RewardReport("rewardSuccess", "openLevelUpGolds");
                     ImageHelper.MakeGrey(Gift1.GetComponent<Image>());
@@ -300,7 +300,7 @@ namespace com.bribevex.Context.Game.Idiom
                     return;
                 // Any other type grants the same 20 coins as Gift0 and greys out Gift0.
                 default:
-                    revType = 1;
+                    revType = (int)ItemType.GOLD;
                     value = 20;
                     ImageHelper.MakeGrey(Gift0.GetComponent<Image>());
                     Gift0.GetComponent<Button>().enabled = false;

@@ -123,7 +123,7 @@ namespace com.bribevex.Context.Game.Idiom
 				} },
 				{View.GoldButton, ()=>{
 					ManagerMediator.AudioManager.PlayAudio(AudioId.Button);
-					Model.qipaoId = 1;
+					Model.qipaoId = (int)ItemType.GOLD;
 					Singleton<UISignalManager>.Instance
 					.OpenUISignal.Dispatch(new CommandParam()
 					{

@@ -41,7 +41,7 @@ namespace com.bribevex.Context.Game.Idiom
             GameObjectHelper.SetActiveSilent(XunXianTitle.gameObject, IsXunXian);
 
             // Item type 6 is treated as energy here; it also toggles the XianYou figure.
-            var isEnergy = itemType == 6;
+            var isEnergy = itemType == IdiomModel.XianYouItemId;
 
             GameObjectHelper.SetActiveSilent(XianYou, isEnergy);
 

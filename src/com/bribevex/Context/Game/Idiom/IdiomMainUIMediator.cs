@@ -219,7 +219,7 @@ namespace com.bribevex.Context.Game.Idiom
                 [View.GoldButton] = () => 
                 {
                     ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);
-                    Model.qipaoId = 1;
+                    Model.qipaoId = (int)ItemType.GOLD;
                     Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam()
                     {
                         UIName = UIDefine.Name.IdiomReward,

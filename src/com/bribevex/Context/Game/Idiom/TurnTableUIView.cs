@@ -317,7 +317,7 @@ namespace com.bribevex.Context.Game.Idiom
             Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam()
             {
                 UIName = UIDefine.Name.GetItem,
-                ShowParams = new object[] { 0, 1, (float)(_config.Extra_Box_Reward_Gold) },
+                ShowParams = new object[] { 0, (int)ItemType.GOLD, (float)(_config.Extra_Box_Reward_Gold) },
             });
             // Raising the claim count moves the next threshold up by one group of N spins.
             Model.TurntableRewardTimes++;
