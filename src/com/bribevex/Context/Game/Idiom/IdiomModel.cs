@@ -344,9 +344,9 @@ namespace com.bribevex.Context.Game.Idiom
 		public void OnLoadData()
 		{
 			this.UnlockBallCostGold = ManagerMediator.ConfigManager.BrickConstantsConfig.UnlockBallCostGold.Split(new char[]{','}).ToList<string>();
-			List<string> list = ManagerMediator.ConfigManager.BrickConstantsConfig.UnlockTable.Split(new char[]{','}).ToList<string>();
+			List<string> configValues = ManagerMediator.ConfigManager.BrickConstantsConfig.UnlockTable.Split(new char[]{','}).ToList<string>();
 			this.UnlockTable = new List<int>();
-			for (int i = 0; i <= list.Count; i++)
+			for (int i = 0; i <= configValues.Count; i++)
 			{
 				if (i == 0)
 				{
@@ -354,7 +354,7 @@ namespace com.bribevex.Context.Game.Idiom
 				}
 				else
 				{
-					this.UnlockTable.Add(list[i - 1].ToInt());
+					this.UnlockTable.Add(configValues[i - 1].ToInt());
 				}
 			}
 		}
@@ -1111,13 +1111,13 @@ namespace com.bribevex.Context.Game.Idiom
 				{
 					return;
 				}
-				GameObject original = this.kcDog;
+				GameObject oldDog = this.kcDog;
 				this.kcDog = go as GameObject;
 				this.kcDog.transform.localPosition = new Vector3(4.71f, 10f, 0f);
 				this.beginTime = 0f;
-				if (original != null)
+				if (oldDog != null)
 				{
-					GameObjectHelper.Destroy(original);
+					GameObjectHelper.Destroy(oldDog);
 				}
 			}, false);
 		}

@@ -54,14 +54,14 @@ namespace com.bribevex.Context.Game.Idiom
 
         private int _selectIndex;
         private List<string> _titles;
-        private int _nums = 1;
+        private int _tableCount = 1;
         protected override void InitAfterShow()
         {
             base.InitAfterShow();
             // The number of tables comes from the comma-separated names, so UnlockTable needs at
             // least that many entries.
             _titles = ManagerMediator.TextDict.GetString(TextDictType.TableName).Split(',').ToList();
-            _nums = _titles.Count;
+            _tableCount = _titles.Count;
             // Starts from the index passed in when the panel is opened, or from the saved table
             // when none is given.
             _selectIndex = ShowParams.GetParam<int>(0, Model.SelectTable);
@@ -99,7 +99,7 @@ namespace com.bribevex.Context.Game.Idiom
         {
             if(isNext)
             {
-                if (_selectIndex + 1 < _nums)
+                if (_selectIndex + 1 < _tableCount)
                     _selectIndex++;
                 else
                     _selectIndex = 0;
@@ -109,7 +109,7 @@ namespace com.bribevex.Context.Game.Idiom
                 if (_selectIndex - 1 >= 0)
                     _selectIndex--;
                 else
-                    _selectIndex = _nums - 1;
+                    _selectIndex = _tableCount - 1;
             }
             ChangeTable();
         }
