@@ -106,7 +106,7 @@ namespace com.bribevex.Context.Game.Idiom
             }
 
             if (IdiomSDKManager.isVideoReady())
-                IdiomSDKManager.showVideo(new System.Action(showVideoSuccess),new System.Action(showVideoFail));
+                IdiomSDKManager.showVideo(showVideoSuccess,showVideoFail);
             else
             {
                 // No ready video only starts a load; the player must press again once it is ready.
