@@ -251,7 +251,7 @@ namespace com.bribevex.Context.Game.Idiom
         /// </summary>
         public void StartLottery(float moeny = 0f,float total = 0f)
         {
-            int templateRowId = 3;
+            int spinTime = 3;
             int index = 0;
             if (moeny == 0)
             {
@@ -271,7 +271,7 @@ namespace com.bribevex.Context.Game.Idiom
                 }
             }
             int rowCount = ManagerMediator.DataManager.GetTableRowCount<TableTemplateZhuanPan>();
-            Pointer.StartTurn(templateRowId, index, rowCount);
+            Pointer.StartTurn(spinTime, index, rowCount);
             // Blocks further taps on the start button while the pointer turns; the reward callback
             // enables them again.
             RefreshTruntableState(false);
