@@ -156,7 +156,7 @@ namespace com.bribevex.Context.Game.Idiom
 		/// 是否显示过红包提醒。
 		/// </summary>
 		public bool _isShowRedPacketRemind = false;
-		int isShineRotate;
+		int lightStep;
 		protected override void InitAfterShow()
 		{
 			#region 顶部刘海屏幕适配
@@ -236,8 +236,8 @@ namespace com.bribevex.Context.Game.Idiom
 				{
 					if (ok)
 					{
-						var gameObject = go as GameObject;
-						Model.trans_Map = gameObject.transform;
+						var map = go as GameObject;
+						Model.trans_Map = map.transform;
 						Model.trans_Map.gameObject.SetActive(true);
 						Model.trans_Map.name = "Map";
 						Model.CreatePoint = Model.trans_Map.Find("CreatePoint");
@@ -270,8 +270,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._line1 = gameObject.GetComponent<LineRenderer>();
+					var line = go as GameObject;
+					Model._line1 = line.GetComponent<LineRenderer>();
 					Model._line1.gameObject.name = "line1";
 					SetLineWidthAndvertex(0, 0.3f, 0.3f, Model._line1);
 				}
@@ -292,8 +292,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._selectEffect1 = gameObject;
+					var effect1 = go as GameObject;
+					Model._selectEffect1 = effect1;
 					Model._selectEffect1.SetActive(false);
 				}
 			});
@@ -302,8 +302,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._selectEffect2 = gameObject;
+					var effect2 = go as GameObject;
+					Model._selectEffect2 = effect2;
 					Model._selectEffect2.SetActive(false);
 				}
 			});
@@ -315,9 +315,9 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
-					Model._tipPointEffect1 = gameObject;
+					var tip1 = go as GameObject;
+					tip1.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+					Model._tipPointEffect1 = tip1;
 					Model._tipPointEffect1.SetActive(false);
 				}
 			});
@@ -326,9 +326,9 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
-					Model._tipPointEffect2 = gameObject;
+					var tip2 = go as GameObject;
+					tip2.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+					Model._tipPointEffect2 = tip2;
 					Model._tipPointEffect2.SetActive(false);
 				}
 			});
@@ -340,8 +340,8 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				if (ok)
 				{
-					var gameObject = go as GameObject;
-					Model._clearScreen = gameObject;
+					var clearScreen = go as GameObject;
+					Model._clearScreen = clearScreen;
 					Model._clearScreen.transform.position = new Vector3(4.9f, 7.1f, 0);
 					Model._clearScreen.SetActive(false);
 				}
@@ -363,7 +363,7 @@ namespace com.bribevex.Context.Game.Idiom
 				Player.localPosition = Model.PlayerPosition;
 				// Otherwise it moves from the last stored position to the new one over 1 s after a
 				// 0.3 s delay.
-				var tweener = Player.DOLocalMove(position, 1f).SetDelay(0.3f);
+				Player.DOLocalMove(position, 1f).SetDelay(0.3f);
 				Model.PlayerPosition = position;
 			}
 		}
@@ -381,11 +381,11 @@ namespace com.bribevex.Context.Game.Idiom
 			{
 				// Steps the light 15 degrees every 0.1 s; 24 steps make 360 degrees, so the
 				// counter wraps at 24 and one full turn takes 2.4 s.
-				RotateLight(isShineRotate * 15);
-				isShineRotate++;
-				if (isShineRotate >= 24)
+				RotateLight(lightStep * 15);
+				lightStep++;
+				if (lightStep >= 24)
 				{
-					isShineRotate = 0;
+					lightStep = 0;
 				}
 			}, 0.1f, false, "LightMainAni");
 		}
@@ -449,7 +449,7 @@ namespace com.bribevex.Context.Game.Idiom
 
 		public void RefreshDailyRedDot()
 		{
-			bool flag = false;
+			bool hasUnclaimedMission = false;
 			// Checks daily missions 1 to 4 from the table; index i in DailyMissionData is the
 			// claimed flag for row i + 1.
 			for (int i = 0; i < 4; i++)
@@ -471,11 +471,11 @@ namespace com.bribevex.Context.Game.Idiom
 				// yet.
 				if (progress >= record.Count && !UnitySDKManager.Instance.GameRecord.Role.DailyMissionData[i])
 				{
-					flag = true;
+					hasUnclaimedMission = true;
 					break;
 				}
 			}
-			TaskRedDot.SetActiveSilent(flag);
+			TaskRedDot.SetActiveSilent(hasUnclaimedMission);
 		}
 
 		public void RefreshSignRedDot()
@@ -536,7 +536,7 @@ namespace com.bribevex.Context.Game.Idiom
 			if (UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime <= 0)
 			{
 				UnitySDKManager.Instance.GameRecord.Role.Energy = Model.MaxEnergy;
-				UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / 1000;
+				UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond;
 				UnitySDKManager.Instance.GameRecord.Save();
 			}
 			else if (UnitySDKManager.Instance.GameRecord.Role.Energy < Model.MaxEnergy)
@@ -544,7 +544,7 @@ namespace com.bribevex.Context.Game.Idiom
 				// Refill is one point per full 300 seconds since LastGetEnergyTime, truncated.
 				// Example: 750 s elapsed gives 2 points, and the timestamp advances by 600 so the
 				// 150 s remainder carries into the next point.
-				int countEnergy = (int)(ManagerMediator.SystemTimeManager.ServerTime / 1000 - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime) / 300;
+				int countEnergy = (int)(ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime) / 300;
 				if (countEnergy > 0)
 				{
 					UnitySDKManager.Instance.GameRecord.Role.Energy += countEnergy;
@@ -567,7 +567,7 @@ namespace com.bribevex.Context.Game.Idiom
 			int energyValue = UnitySDKManager.Instance.GameRecord.Role.Energy;
 			// Seconds left until the next point. Example: 130 s since the last stamp leaves 170,
 			// shown as 02:50. The value is only displayed while energy is below the maximum.
-			long leftTime = 300 - (ManagerMediator.SystemTimeManager.ServerTime / 1000 - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime);
+			long leftTime = 300 - (ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - UnitySDKManager.Instance.GameRecord.Role.LastGetEnergyTime);
 			EnergyValue.text = energyValue.ToString();
 			EnergyTime.text = energyValue < Model.MaxEnergy ? (leftTime / 60).ToString("D2") + ":" + (leftTime % 60).ToString("D2") : "已满";
 			if (UnitySDKManager.Instance.GameRecord.Role.Energy < Model.MaxEnergy)
@@ -575,12 +575,12 @@ namespace com.bribevex.Context.Game.Idiom
 				// Bubble timing in seconds since Model.LastBubbleTime: above 60 shows the energy
 				// reward bubble; 20 or less hides both; between 21 and 60 both are left as they
 				// were.
-				if ((ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime) > 60)
+				if ((ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime) > 60)
 				{
 					IdiomGold.SetActive(false);
 					IdiomReward.SetActive(true);
 				}
-				else if ((ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime) <= 20)
+				else if ((ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime) <= 20)
 				{
 					IdiomReward.SetActive(false);
 					IdiomGold.SetActive(false);
@@ -591,7 +591,7 @@ namespace com.bribevex.Context.Game.Idiom
 				IdiomReward.SetActive(false);
 				// At full energy the reward bubble is always hidden and only the gold bubble can
 				// appear, once more than 60 seconds have passed.
-				if ((ManagerMediator.SystemTimeManager.ServerTime / 1000 - Model.LastBubbleTime) > 60)
+				if ((ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond - Model.LastBubbleTime) > 60)
 				{
 					IdiomGold.SetActive(true);
 				}

@@ -59,17 +59,17 @@ namespace com.bribevex.Context.Game.Idiom
 		/// -1 means not read yet. The first read of MaxTiLiCount loads it from the app config and
 		/// keeps it for the rest of the session.
 		/// </summary>
-		private int tiliCount = -1;
+		private int maxTiLiCount = -1;
 
 		public int MaxTiLiCount
 		{
 			get
 			{
-				if (this.tiliCount < 0)
+				if (this.maxTiLiCount < 0)
 				{
-					this.tiliCount = AppInfoConfig.GetAppMaxTiliCount();
+					this.maxTiLiCount = AppInfoConfig.GetAppMaxTiliCount();
 				}
-				return this.tiliCount;
+				return this.maxTiLiCount;
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace com.bribevex.Context.Game.Idiom
 
 		/// <summary>
 		/// Seconds needed to refill one point of stamina. -1 means not read yet, and it is cached
-		/// the same way as tiliCount.
+		/// the same way as maxTiLiCount.
 		/// </summary>
 		private int tiliTime = -1;
 
@@ -321,7 +321,7 @@ namespace com.bribevex.Context.Game.Idiom
 			ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(delegate()
 			{
 				this.SaveData();
-			}, 2147483647L);
+			}, SystemTimeManager.InvalidTime);
 			ManagerMediator.AudioManager.SetMute(AudioManager.AudioSetType.Short, true);
 			ManagerMediator.AudioManager.PlayAudio(AudioId.Button, false);
 			ManagerMediator.AudioManager.PlayAudio(AudioId.Close, false);
@@ -344,9 +344,9 @@ namespace com.bribevex.Context.Game.Idiom
 		public void OnLoadData()
 		{
 			this.UnlockBallCostGold = ManagerMediator.ConfigManager.BrickConstantsConfig.UnlockBallCostGold.Split(new char[]{','}).ToList<string>();
-			List<string> list = ManagerMediator.ConfigManager.BrickConstantsConfig.UnlockTable.Split(new char[]{','}).ToList<string>();
+			List<string> configValues = ManagerMediator.ConfigManager.BrickConstantsConfig.UnlockTable.Split(new char[]{','}).ToList<string>();
 			this.UnlockTable = new List<int>();
-			for (int i = 0; i <= list.Count; i++)
+			for (int i = 0; i <= configValues.Count; i++)
 			{
 				if (i == 0)
 				{
@@ -354,7 +354,7 @@ namespace com.bribevex.Context.Game.Idiom
 				}
 				else
 				{
-					this.UnlockTable.Add(list[i - 1].ToInt());
+					this.UnlockTable.Add(configValues[i - 1].ToInt());
 				}
 			}
 		}
@@ -523,7 +523,7 @@ namespace com.bribevex.Context.Game.Idiom
 		{
 			Debug.Log(UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy);
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy += value;
-			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / 1000L;
+			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.LastGetEnergyTime = ManagerMediator.SystemTimeManager.ServerTime / SystemTimeManager.MilliSecondsPerSecond;
 			Debug.Log(UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Role.Energy);
 			UnitySingletonPersistent<UnitySDKManager>.Instance.GameRecord.Save();
 		}
@@ -578,17 +578,17 @@ namespace com.bribevex.Context.Game.Idiom
 			}
 			else if (this.RecoverTiLiEndTime > 0L)
 			{
-				long a = this.RecoverTiLiEndTime - changeCount * this.EveryoneTiLiRecoverTime * 1000L;
-				long b = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * 1000L;
-				if (a > b)
+				long endTime = this.RecoverTiLiEndTime - changeCount * this.EveryoneTiLiRecoverTime * SystemTimeManager.MilliSecondsPerSecond;
+				long latestEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * SystemTimeManager.MilliSecondsPerSecond;
+				if (endTime > latestEndTime)
 				{
-					a = b;
+					endTime = latestEndTime;
 				}
-				this.RecoverTiLiEndTime = a;
+				this.RecoverTiLiEndTime = endTime;
 			}
 			else
 			{
-				this.RecoverTiLiEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * 1000L;
+				this.RecoverTiLiEndTime = ManagerMediator.SystemTimeManager.ServerTime + (this.MaxTiLiCount - this.TiLi) * this.EveryoneTiLiRecoverTime * SystemTimeManager.MilliSecondsPerSecond;
 			}
 			IdiomSignalManager.Instance.ViewSignalManager.IdiomMainUIRefreshSignal.Dispatch();
 			IdiomSignalManager.Instance.ViewSignalManager.IdiomFillInTheBlankSuccessUIRefreshSignal.Dispatch();
@@ -602,14 +602,14 @@ namespace com.bribevex.Context.Game.Idiom
 		/// </summary>
 		public void SetTiLiAndStartRecoverTime()
 		{
-			if (this.RecoverTiLiEndTime - ManagerMediator.SystemTimeManager.ServerTime <= 1000L)
+			if (this.RecoverTiLiEndTime - ManagerMediator.SystemTimeManager.ServerTime <= SystemTimeManager.MilliSecondsPerSecond)
 			{
 				this.TiLi = this.MaxTiLiCount;
 				this.RecoverTiLiEndTime = 0L;
 				return;
 			}
-			int c = (int)Math.Ceiling((double)((float)RemainRecoverTiLiTime / (float)this.EveryoneTiLiRecoverTime));
-			this.TiLi = this.MaxTiLiCount - c;
+			int missingTiLi = (int)Math.Ceiling((float)RemainRecoverTiLiTime / this.EveryoneTiLiRecoverTime);
+			this.TiLi = this.MaxTiLiCount - missingTiLi;
 			if (this.TiLi >= this.MaxTiLiCount)
 			{
 				this.TiLi = this.MaxTiLiCount;
@@ -629,12 +629,12 @@ namespace com.bribevex.Context.Game.Idiom
 		/// </summary>
 		public int GetRandomLevel()
 		{
-			int num = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
-			while (num == this.RandomLevel)
+			int level = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
+			while (level == this.RandomLevel)
 			{
-				num = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
+				level = UnityEngine.Random.Range(100, ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxLevelCount);
 			}
-			this.RandomLevel = num;
+			this.RandomLevel = level;
 			return this.RandomLevel;
 		}
 
@@ -691,12 +691,12 @@ namespace com.bribevex.Context.Game.Idiom
 		/// </summary>
 		public void SetIdiomDataByLevel(int level, Action action)
 		{
-			int num = level;
+			int fileLevel = level;
 			if (level > 400)
 			{
-				num = level % 200 + 200;
+				fileLevel = level % 200 + 200;
 			}
-			string url = string.Format(PathUtils.LinkLevelFilePath, num);
+			string url = string.Format(PathUtils.LinkLevelFilePath, fileLevel);
 			Debug.LogError("**************************************************当前关卡为：" + level.ToString());
 			Debug.Log(url);
 			ManagerMediator.HttpManager.DownloadFile(url, delegate(string str)
@@ -754,19 +754,19 @@ namespace com.bribevex.Context.Game.Idiom
 		{
 			switch (id)
 			{
-			case 1:
+			case (int)ItemType.GOLD:
 				this.Gold += (int)count;
 				break;
-			case 3:
+			case (int)ItemType.REFRESH:
 				this.ItemRefreshCount += (int)count;
 				break;
-			case 4:
+			case (int)ItemType.BOMB:
 				this.ItemBombCount += (int)count;
 				break;
 			case 7:
 				this.AddEnergy((int)count);
 				break;
-			case 8:
+			case (int)ItemType.TIME:
 				this.ItemTimeCount += (int)count;
 				break;
 			}
@@ -853,8 +853,8 @@ namespace com.bribevex.Context.Game.Idiom
 				return;
 			}
 			this.StopCheckRedPackage();
-			long num = this.LastOperationTime + this.LastRedRemainTime * 1000L;
-			int currentTimeToTargerTime = ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(num);
+			long targetTime = this.LastOperationTime + this.LastRedRemainTime * SystemTimeManager.MilliSecondsPerSecond;
+			int currentTimeToTargerTime = ManagerMediator.SystemTimeManager.GetCurrentTimeToTargerTime(targetTime);
 			if (currentTimeToTargerTime <= 0)
 			{
 				this.IsPopupBigRedPacket = true;
@@ -871,10 +871,10 @@ namespace com.bribevex.Context.Game.Idiom
 				" LastRedRemainTime,",
 				this.LastRedRemainTime
 			});
-			Singleton<CountDownTimeManager>.Instance.AddEveryDelegateToTimeCalc("CheckRedPackageByTime", (float)currentTimeToTargerTime, delegate(int pTime)
+			Singleton<CountDownTimeManager>.Instance.AddEveryDelegateToTimeCalc("CheckRedPackageByTime", currentTimeToTargerTime, delegate(int pTime)
 			{
 				// Stores the seconds left on each tick, so a restart can resume from them.
-				this.LastRedRemainTime = (long)pTime;
+				this.LastRedRemainTime = pTime;
 				if (pTime <= 0)
 				{
 					this.CheckRedPackageByTime();
@@ -1111,13 +1111,13 @@ namespace com.bribevex.Context.Game.Idiom
 				{
 					return;
 				}
-				GameObject original = this.kcDog;
+				GameObject oldDog = this.kcDog;
 				this.kcDog = go as GameObject;
 				this.kcDog.transform.localPosition = new Vector3(4.71f, 10f, 0f);
 				this.beginTime = 0f;
-				if (original != null)
+				if (oldDog != null)
 				{
-					GameObjectHelper.Destroy(original);
+					GameObjectHelper.Destroy(oldDog);
 				}
 			}, false);
 		}

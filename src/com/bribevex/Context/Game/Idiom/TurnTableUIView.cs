@@ -64,7 +64,7 @@ namespace com.bribevex.Context.Game.Idiom
         /// <summary>
         /// Counts 0 to 3, giving light angles 0, 15, 30 and 45 degrees, one step every 0.5 seconds.
         /// </summary>
-        int isShineRotate = 0;//是否转动灯光
+        int lightStep = 0;//灯光转动的步数
         BrickConstantsConfig _config;
 
         float _money;
@@ -104,11 +104,11 @@ namespace com.bribevex.Context.Game.Idiom
         {
             ManagerMediator.TaskQueueManager.LoopAction(() =>
             {
-                RotateLight(isShineRotate * 15);
-                isShineRotate++;
-                if (isShineRotate >= 4)
+                RotateLight(lightStep * 15);
+                lightStep++;
+                if (lightStep >= 4)
                 {
-                    isShineRotate = 0;
+                    lightStep = 0;
                 }
             }, 0.5f, false, "LightAni");
 
@@ -251,7 +251,7 @@ namespace com.bribevex.Context.Game.Idiom
         /// </summary>
         public void StartLottery(float moeny = 0f,float total = 0f)
         {
-            int templateRowId = 3;
+            int spinTime = 3;
             int index = 0;
             if (moeny == 0)
             {
@@ -271,7 +271,7 @@ namespace com.bribevex.Context.Game.Idiom
                 }
             }
             int rowCount = ManagerMediator.DataManager.GetTableRowCount<TableTemplateZhuanPan>();
-            Pointer.StartTurn(templateRowId, index, rowCount);
+            Pointer.StartTurn(spinTime, index, rowCount);
             // Blocks further taps on the start button while the pointer turns; the reward callback
             // enables them again.
             RefreshTruntableState(false);
@@ -292,7 +292,7 @@ namespace com.bribevex.Context.Game.Idiom
             // The bonus becomes claimable after N times (claims+1) spins. For example, with N=5
             // and one claim made, it unlocks at 10 spins.
             bool isCanLing = Model.TurntableTimes >= _config.Extra_Box_Luck_Draw_NUM * (Model.TurntableRewardTimes + 1);
-            int tempTime = Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM;
+            int spinsInGroup = Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM;
             Tip.gameObject.SetActiveSilent(!isCanLing);
             if (isCanLing)
             {
@@ -300,7 +300,7 @@ namespace com.bribevex.Context.Game.Idiom
             }
             else
             {
-                Tip.text = ManagerMediator.TextDict.GetString(TextDictType.TurnTip,_config.Extra_Box_Luck_Draw_NUM - tempTime) ;
+                Tip.text = ManagerMediator.TextDict.GetString(TextDictType.TurnTip,_config.Extra_Box_Luck_Draw_NUM - spinsInGroup) ;
                 // Progress within the current group of N spins. For example, 7 spins with N=5
                 // gives 2/5 = 0.4.
                 Progress.fillAmount = (Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM) / (float)_config.Extra_Box_Luck_Draw_NUM;
@@ -317,7 +317,7 @@ namespace com.bribevex.Context.Game.Idiom
             Singleton<UISignalManager>.Instance.OpenUISignal.Dispatch(new OpenUICommand.CommandParam()
             {
                 UIName = UIDefine.Name.GetItem,
-                ShowParams = new object[] { 0, 1, (float)(_config.Extra_Box_Reward_Gold) },
+                ShowParams = new object[] { 0, (int)ItemType.GOLD, (float)(_config.Extra_Box_Reward_Gold) },
             });
             // Raising the claim count moves the next threshold up by one group of N spins.
             Model.TurntableRewardTimes++;
