@@ -190,7 +190,7 @@ namespace com.bribevex.Common
         {
             // An int sum wraps silently in an unchecked context, so the sign test on n detects it;
             // in a checked context this line would throw instead.
-            int n = (int)a + (int)b;
+            int n = a + b;
             return ((a ^ b) >= 0 && (a ^ n) < 0);
         }
 
@@ -203,7 +203,7 @@ namespace com.bribevex.Common
 
         public static bool IsLongAddOverflow(this long a, long b)
         {
-            long n = (long)a + (long)b;
+            long n = a + b;
             return ((a ^ b) >= 0 && (a ^ n) < 0);
         }
 
