@@ -64,19 +64,19 @@ namespace com.bribevex.Common
         public const float CircleDegree = 360f;
         public const float HalfCircleDegree = CircleDegree / 2f;
 
-        public static int GetIntSomeBit(int src, int mask)
+        public static int GetIntSomeBit(int src, int bitIndex)
         {
-            // mask is a bit position and not a bit mask; a mask of 3 reads bit 3. The shift count
+            // bitIndex is a bit position and not a bit mask; a bitIndex of 3 reads bit 3. The shift count
             // for int uses only its low 5 bits.
-            return (src >> mask) & IntOne;
+            return (src >> bitIndex) & IntOne;
         }
 
-        public static int SetIntSomeBit(ref int src, int mask, bool flag)
+        public static int SetIntSomeBit(ref int src, int bitIndex, bool isSet)
         {
-            if (flag == false)
-                return src = src & (~(IntOne << mask));
+            if (isSet == false)
+                return src = src & (~(IntOne << bitIndex));
 
-            return src = src | (IntOne << mask);
+            return src = src | (IntOne << bitIndex);
         }
 
         public static bool IsEqual(this double sdouble, double ddouble)
