@@ -161,7 +161,7 @@ namespace com.bribevex.Common
         public static float Random(Vector2[] ranges)
         {
             if (ranges == null || ranges.Length == 0)
-                return 0;
+                return FloatZero;
 
             var index = Random(0, ranges.Length);
             // Each Vector2 holds a range, with x as the lower end and y as the upper end; the
@@ -216,16 +216,16 @@ namespace com.bribevex.Common
 
         public static int SafeDivideInt(this int numerator, int denominator)
         {
-            if (denominator == 0)
-                return 0;
+            if (denominator == IntZero)
+                return IntZero;
 
             return numerator / denominator;
         }
 
         public static long SafeDivideLong(this long numerator, long denominator)
         {
-            if (denominator == 0)
-                return 0;
+            if (denominator == LongZero)
+                return LongZero;
 
             return numerator / denominator;
         }
@@ -334,7 +334,7 @@ namespace com.bribevex.Common
         {
             // Negative odd numbers still have the low bit set in two's complement, so -3 gives
             // true.
-            return Convert.ToBoolean(n & 0x1);
+            return Convert.ToBoolean(n & IntOne);
         }
 
         public static float Sin(this float value, float angle)
