@@ -341,14 +341,12 @@ namespace com.bribevex.Common
         {
             // Converts degrees to radians, e.g. 90 becomes PI/2; value scales the result, so
             // 2f.Sin(30) gives 1.
-            double v = Math.PI * angle / HalfCircleDegree;
-            return (float) (value * Math.Sin(v));
+            return (float) (value * Math.Sin(Math.PI * angle / HalfCircleDegree));
         }
 
         public static float Cos(this float value, float angle)
         {
-            double v = Math.PI * angle / HalfCircleDegree;
-            return (float) (value * Math.Cos(v));
+            return (float) (value * Math.Cos(Math.PI * angle / HalfCircleDegree));
         }
 
         /// <summary>
