@@ -54,7 +54,7 @@ namespace com.bribevex.Common
             }
         }
         //强制是2^31-1 int.MaxValue;
-        private long _serverTime = 2147483647;
+        private long _serverTime = InvalidTime;
         private long _clientTime;
 
         private DateTime _beginTime;
@@ -642,7 +642,7 @@ namespace com.bribevex.Common
         }
 
         public const float MaxRoughTimeAgo = 259200f; //60s * 60m * 24h * 3d = 3day
-        public const float MinRoughTimeAgo = 60f; //60s * 1m = 60s
+        public const float MinRoughTimeAgo = SecondsPerMinute; //60s * 1m = 60s
 
         #region 时间相关的方法
         //格式化时间，e.g. xx:xx
