@@ -272,22 +272,22 @@ namespace com.bribevex.Common
         [IDTag(1)]
         public bool IsArriveTargerTime(TimeSpan timeSpan)
         {
-            long fiveArrive = GetTodayTargerTime(timeSpan);
-            return ServerTime >= fiveArrive;
+            long targetTime = GetTodayTargerTime(timeSpan);
+            return ServerTime >= targetTime;
         }
 
         [IDTag(2)]
         public bool IsArriveTargerTime(TimeSpan targetSpan, long assignTime)
         {
-            long fiveArrive = GetTodayTargerTime(targetSpan);
-            return assignTime >= fiveArrive;
+            long targetTime = GetTodayTargerTime(targetSpan);
+            return assignTime >= targetTime;
         }
 
         //是否过了第几天的某时刻
         public bool IsArriveSomeDayTargerTime(TimeSpan targetSpan, long assignTime, int days)
         {
-            long fiveArrive = GetTodayTargerTime(targetSpan);
-            return assignTime >= fiveArrive - days * MilliSecondsPerDay;
+            long targetTime = GetTodayTargerTime(targetSpan);
+            return assignTime >= targetTime - days * MilliSecondsPerDay;
         }
 
         //距离当前时间最近的上次的刷新时间,调用时12点
@@ -295,12 +295,12 @@ namespace com.bribevex.Common
         public long GetLastResetTime(string resetTimeOfDay)
         {
             TimeSpan t = TimeSpan.Parse(resetTimeOfDay);
-            long v = GetTodayTargerTime(t);
-            if (v > ServerTime)
+            long resetTime = GetTodayTargerTime(t);
+            if (resetTime > ServerTime)
             {
-                v -= MilliSecondsPerDay;
+                resetTime -= MilliSecondsPerDay;
             }
-            return v;
+            return resetTime;
         }
 
         public bool TryGetTodayResetTime(TimeSpan timeSpanOfDay, out long resetTime)
@@ -370,8 +370,8 @@ namespace com.bribevex.Common
 
         public int GetRemainTimeSeconds(long startTimeMilliseconds, int existTimeMinutes)
         {
-            var timeDistanceInSeconds = ManagerMediator.SystemTimeManager.GetTargetTimeToCurrentTime(startTimeMilliseconds);
-            var temp = (existTimeMinutes * SecondsPerMinute) - (timeDistanceInSeconds * SecondsPerMilliSecond);
+            var timeDistanceInMilliSeconds = ManagerMediator.SystemTimeManager.GetTargetTimeToCurrentTime(startTimeMilliseconds);
+            var temp = (existTimeMinutes * SecondsPerMinute) - (timeDistanceInMilliSeconds * SecondsPerMilliSecond);
             return (int)Math.Max(0, temp);
         }
 
