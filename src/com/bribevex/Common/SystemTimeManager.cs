@@ -294,8 +294,7 @@ namespace com.bribevex.Common
         [IDTag(2)]
         public long GetLastResetTime(string resetTimeOfDay)
         {
-            TimeSpan t = TimeSpan.Parse(resetTimeOfDay);
-            long resetTime = GetTodayTargerTime(t);
+            long resetTime = GetTodayTargerTime(TimeSpan.Parse(resetTimeOfDay));
             if (resetTime > ServerTime)
             {
                 resetTime -= MilliSecondsPerDay;
@@ -371,8 +370,7 @@ namespace com.bribevex.Common
         public int GetRemainTimeSeconds(long startTimeMilliseconds, int existTimeMinutes)
         {
             var timeDistanceInMilliSeconds = ManagerMediator.SystemTimeManager.GetTargetTimeToCurrentTime(startTimeMilliseconds);
-            var temp = (existTimeMinutes * SecondsPerMinute) - (timeDistanceInMilliSeconds * SecondsPerMilliSecond);
-            return (int)Math.Max(0, temp);
+            return (int)Math.Max(0, (existTimeMinutes * SecondsPerMinute) - (timeDistanceInMilliSeconds * SecondsPerMilliSecond));
         }
 
         public TimeSpan GetNearestTime(List<TimeSpan> timeSpans)
