@@ -4730,13 +4730,13 @@ namespace com.bribevex.Common
             // layout. Empty subfolders hold no files and are not recreated.
             List<string> filesPaths = GetFilesInDirectory(sourceDirName);
 
-            foreach (string files in filesPaths)
+            foreach (string file in filesPaths)
             {
                 // Rebuilds each file's path below the destination. "src/a/b.txt" copied to "dst"
                 // becomes "dst/a/b.txt".
-                string s = MakeRelativePath(sourceDirName, files);
-                string paths = CombinePath(destDirName, s);
-                FileUtils.FileCopy(files, paths);
+                string relativePath = MakeRelativePath(sourceDirName, file);
+                string destFilePath = CombinePath(destDirName, relativePath);
+                FileUtils.FileCopy(file, destFilePath);
             }
         }
 
@@ -5192,38 +5192,38 @@ namespace com.bribevex.Common
             // non-null.
             string result = paths[0].Replace("\\", "/");
             StringBuilder builder = new StringBuilder();
-            string tag = "/";
-            if (!result.EndsWith(tag))
+            string separator = "/";
+            if (!result.EndsWith(separator))
             {
-                result = result + tag;
+                result = result + separator;
             }
             builder.Append(result);
             for (int i = 1, iMax = paths.Length; i < iMax; i++)
             {
                 // Backslashes become "/" in every element, so results always use forward slashes
                 // whatever the host separator is.
-                string temp = paths[i].Replace("\\", "/");
+                string part = paths[i].Replace("\\", "/");
                 // Only one leading slash is removed. "//x" therefore keeps one slash and produces
                 // a doubled "/" in the result.
-                if (temp.StartsWith("/"))
+                if (part.StartsWith("/"))
                 {
-                    temp = temp.Substring(1);
+                    part = part.Substring(1);
                 }
                 // Every element except the last ends with exactly one "/". A trailing slash
                 // already present on the last element is kept, as with BrickPrefabResourcePath's
                 // "Prefab/".
                 if (i != iMax - 1)
                 {
-                    if (temp.EndsWith("/"))
+                    if (part.EndsWith("/"))
                     {
-                        temp = temp.Substring(0, temp.Length - 1) + tag;
+                        part = part.Substring(0, part.Length - 1) + separator;
                     }
                     else
                     {
-                        temp = temp + tag;
+                        part = part + separator;
                     }
                 }
-                builder.Append(temp);
+                builder.Append(part);
             }
 
             return builder.ToString();
@@ -5242,12 +5242,12 @@ namespace com.bribevex.Common
             }
             // The last dot anywhere in the string is used, not only in the file name. "a.b/c"
             // gives "a", and "a/b.c.d" gives "a/b.c".
-            int p = path.LastIndexOf('.');
-            if (p < 0 || p >= path.Length)
+            int dotIndex = path.LastIndexOf('.');
+            if (dotIndex < 0 || dotIndex >= path.Length)
             {
                 return path;
             }
-            return path.Substring(0, p);
+            return path.Substring(0, dotIndex);
         }
 
         /// <summary>
