@@ -17,7 +17,7 @@ namespace com.bribevex.Common
         {
             _requests.Add(Client.GetStringAsync(url).ContinueWith(t =>
             {
-                Action done = t.IsCompletedSuccessfully ? (Action)(() => callback(t.Result)) : () => LogManager.LogError("DownloadFile failed", url, t.Exception.InnerException.Message);
+                Action done = t.IsCompletedSuccessfully ? () => callback(t.Result) : () => LogManager.LogError("DownloadFile failed", url, t.Exception.InnerException.Message);
                 lock (_finished)
                     _finished.Enqueue(done);
             }));

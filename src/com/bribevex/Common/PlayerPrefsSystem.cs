@@ -51,7 +51,7 @@ namespace com.bribevex.Common
 
         public string GetString(string key, string defaultValue = "")
         {
-            return (string)GetValue(key, defaultValue);
+            return GetValue(key, defaultValue);
         }
 
         /// <summary>

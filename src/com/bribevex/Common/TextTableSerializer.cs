@@ -39,7 +39,7 @@ namespace com.bribevex.Common
 
         public ITableSerializer Parse(int lineIndex, ref int value)
         {
-            value = ParseValue(Next(lineIndex), (int)0);
+            value = ParseValue(Next(lineIndex), 0);
             return this;
         }
 
