@@ -119,10 +119,10 @@ namespace com.bribevex.Common
         [Serializable]
         public class AccountServerData
         {
-            public AccountServerData(string roleName, string value)
+            public AccountServerData(string roleName, string roleLevel)
             {
                 RoleName = roleName;
-                RoleLevel = value;
+                RoleLevel = roleLevel;
             }
 
             public string RoleName;
