@@ -71,8 +71,7 @@ namespace com.bribevex.Common
             }
             else if (ServerIds.Count >= MaxServerCount)
             {
-                int tailId = ServerIds.Last();
-                ServerIds.Remove(tailId);
+                ServerIds.Remove(ServerIds.Last());
             }
             ServerIds.Insert(0, id);
 
