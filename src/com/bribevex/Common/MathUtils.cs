@@ -64,19 +64,19 @@ namespace com.bribevex.Common
         public const float CircleDegree = 360f;
         public const float HalfCircleDegree = CircleDegree / 2f;
 
-        public static int GetIntSomeBit(int src, int mask)
+        public static int GetIntSomeBit(int src, int bitIndex)
         {
-            // mask is a bit position and not a bit mask; a mask of 3 reads bit 3. The shift count
+            // bitIndex is a bit position and not a bit mask; a bitIndex of 3 reads bit 3. The shift count
             // for int uses only its low 5 bits.
-            return (src >> mask) & IntOne;
+            return (src >> bitIndex) & IntOne;
         }
 
-        public static int SetIntSomeBit(ref int src, int mask, bool flag)
+        public static int SetIntSomeBit(ref int src, int bitIndex, bool isSet)
         {
-            if (flag == false)
-                return src = src & (~(IntOne << mask));
+            if (isSet == false)
+                return src = src & (~(IntOne << bitIndex));
 
-            return src = src | (IntOne << mask);
+            return src = src | (IntOne << bitIndex);
         }
 
         public static bool IsEqual(this double sdouble, double ddouble)
@@ -161,7 +161,7 @@ namespace com.bribevex.Common
         public static float Random(Vector2[] ranges)
         {
             if (ranges == null || ranges.Length == 0)
-                return 0;
+                return FloatZero;
 
             var index = Random(0, ranges.Length);
             // Each Vector2 holds a range, with x as the lower end and y as the upper end; the
@@ -190,7 +190,7 @@ namespace com.bribevex.Common
         {
             // An int sum wraps silently in an unchecked context, so the sign test on n detects it;
             // in a checked context this line would throw instead.
-            int n = (int)a + (int)b;
+            int n = a + b;
             return ((a ^ b) >= 0 && (a ^ n) < 0);
         }
 
@@ -203,7 +203,7 @@ namespace com.bribevex.Common
 
         public static bool IsLongAddOverflow(this long a, long b)
         {
-            long n = (long)a + (long)b;
+            long n = a + b;
             return ((a ^ b) >= 0 && (a ^ n) < 0);
         }
 
@@ -216,16 +216,16 @@ namespace com.bribevex.Common
 
         public static int SafeDivideInt(this int numerator, int denominator)
         {
-            if (denominator == 0)
-                return 0;
+            if (denominator == IntZero)
+                return IntZero;
 
             return numerator / denominator;
         }
 
         public static long SafeDivideLong(this long numerator, long denominator)
         {
-            if (denominator == 0)
-                return 0;
+            if (denominator == LongZero)
+                return LongZero;
 
             return numerator / denominator;
         }
@@ -334,21 +334,19 @@ namespace com.bribevex.Common
         {
             // Negative odd numbers still have the low bit set in two's complement, so -3 gives
             // true.
-            return Convert.ToBoolean(n & 0x1);
+            return Convert.ToBoolean(n & IntOne);
         }
 
         public static float Sin(this float value, float angle)
         {
             // Converts degrees to radians, e.g. 90 becomes PI/2; value scales the result, so
             // 2f.Sin(30) gives 1.
-            double v = Math.PI * angle / HalfCircleDegree;
-            return (float) (value * Math.Sin(v));
+            return (float) (value * Math.Sin(Math.PI * angle / HalfCircleDegree));
         }
 
         public static float Cos(this float value, float angle)
         {
-            double v = Math.PI * angle / HalfCircleDegree;
-            return (float) (value * Math.Cos(v));
+            return (float) (value * Math.Cos(Math.PI * angle / HalfCircleDegree));
         }
 
         /// <summary>

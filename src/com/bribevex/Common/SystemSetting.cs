@@ -71,8 +71,7 @@ namespace com.bribevex.Common
             }
             else if (ServerIds.Count >= MaxServerCount)
             {
-                int tailId = ServerIds.Last();
-                ServerIds.Remove(tailId);
+                ServerIds.Remove(ServerIds.Last());
             }
             ServerIds.Insert(0, id);
 
@@ -119,10 +118,10 @@ namespace com.bribevex.Common
         [Serializable]
         public class AccountServerData
         {
-            public AccountServerData(string roleName, string value)
+            public AccountServerData(string roleName, string roleLevel)
             {
                 RoleName = roleName;
-                RoleLevel = value;
+                RoleLevel = roleLevel;
             }
 
             public string RoleName;

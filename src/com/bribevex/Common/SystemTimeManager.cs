@@ -54,7 +54,7 @@ namespace com.bribevex.Common
             }
         }
         //强制是2^31-1 int.MaxValue;
-        private long _serverTime = 2147483647;
+        private long _serverTime = InvalidTime;
         private long _clientTime;
 
         private DateTime _beginTime;
@@ -272,35 +272,34 @@ namespace com.bribevex.Common
         [IDTag(1)]
         public bool IsArriveTargerTime(TimeSpan timeSpan)
         {
-            long fiveArrive = GetTodayTargerTime(timeSpan);
-            return ServerTime >= fiveArrive;
+            long targetTime = GetTodayTargerTime(timeSpan);
+            return ServerTime >= targetTime;
         }
 
         [IDTag(2)]
         public bool IsArriveTargerTime(TimeSpan targetSpan, long assignTime)
         {
-            long fiveArrive = GetTodayTargerTime(targetSpan);
-            return assignTime >= fiveArrive;
+            long targetTime = GetTodayTargerTime(targetSpan);
+            return assignTime >= targetTime;
         }
 
         //是否过了第几天的某时刻
         public bool IsArriveSomeDayTargerTime(TimeSpan targetSpan, long assignTime, int days)
         {
-            long fiveArrive = GetTodayTargerTime(targetSpan);
-            return assignTime >= fiveArrive - days * MilliSecondsPerDay;
+            long targetTime = GetTodayTargerTime(targetSpan);
+            return assignTime >= targetTime - days * MilliSecondsPerDay;
         }
 
         //距离当前时间最近的上次的刷新时间,调用时12点
         [IDTag(2)]
         public long GetLastResetTime(string resetTimeOfDay)
         {
-            TimeSpan t = TimeSpan.Parse(resetTimeOfDay);
-            long v = GetTodayTargerTime(t);
-            if (v > ServerTime)
+            long resetTime = GetTodayTargerTime(TimeSpan.Parse(resetTimeOfDay));
+            if (resetTime > ServerTime)
             {
-                v -= MilliSecondsPerDay;
+                resetTime -= MilliSecondsPerDay;
             }
-            return v;
+            return resetTime;
         }
 
         public bool TryGetTodayResetTime(TimeSpan timeSpanOfDay, out long resetTime)
@@ -370,9 +369,8 @@ namespace com.bribevex.Common
 
         public int GetRemainTimeSeconds(long startTimeMilliseconds, int existTimeMinutes)
         {
-            var timeDistanceInSeconds = ManagerMediator.SystemTimeManager.GetTargetTimeToCurrentTime(startTimeMilliseconds);
-            var temp = (existTimeMinutes * SecondsPerMinute) - (timeDistanceInSeconds * SecondsPerMilliSecond);
-            return (int)Math.Max(0, temp);
+            var timeDistanceInMilliSeconds = ManagerMediator.SystemTimeManager.GetTargetTimeToCurrentTime(startTimeMilliseconds);
+            return (int)Math.Max(0, (existTimeMinutes * SecondsPerMinute) - (timeDistanceInMilliSeconds * SecondsPerMilliSecond));
         }
 
         public TimeSpan GetNearestTime(List<TimeSpan> timeSpans)
@@ -642,7 +640,7 @@ namespace com.bribevex.Common
         }
 
         public const float MaxRoughTimeAgo = 259200f; //60s * 60m * 24h * 3d = 3day
-        public const float MinRoughTimeAgo = 60f; //60s * 1m = 60s
+        public const float MinRoughTimeAgo = SecondsPerMinute; //60s * 1m = 60s
 
         #region 时间相关的方法
         //格式化时间，e.g. xx:xx
