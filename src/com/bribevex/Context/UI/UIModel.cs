@@ -45,7 +45,7 @@ namespace com.bribevex.Context.UI
                     return false;
                 }
 
-                var status = ManagerMediator.SystemTimeManager.ServerTime - OpenUIStartTime >= ShowWaitTime * 1000;
+                var status = ManagerMediator.SystemTimeManager.ServerTime - OpenUIStartTime >= ShowWaitTime * SystemTimeManager.MilliSecondsPerSecond;
 
                 LogManager.LogError(ManagerMediator.SystemTimeManager.ServerTime-OpenUIStartTime);
                 return status;
