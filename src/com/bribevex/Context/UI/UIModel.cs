@@ -256,9 +256,9 @@ namespace com.bribevex.Context.UI
         /// <returns>ActiveUILoadState</returns>
         public UILoadState GetActiveUILoadState(UIDefine.Name id)
         {
-            return ActiveUIViews.Find(delegate (UILoadState tempUILoadState)
+            return ActiveUIViews.Find(delegate (UILoadState uiLoadState)
             {
-                return tempUILoadState.UIName == id;
+                return uiLoadState.UIName == id;
             });
         }
 
@@ -269,12 +269,12 @@ namespace com.bribevex.Context.UI
         /// <returns>UI是否可见</returns>
         public UIView GetActiveUI(UIDefine.Name id)
         {
-            var tempUILoadState = GetActiveUILoadState(id);
-            if (null == tempUILoadState)
+            var uiLoadState = GetActiveUILoadState(id);
+            if (null == uiLoadState)
             {
                 return null;
             }
-            return tempUILoadState.UIView;
+            return uiLoadState.UIView;
         }
 
         /// <summary>
@@ -286,19 +286,19 @@ namespace com.bribevex.Context.UI
 
            
 
-            UILoadState maxUILoadState = null;
+            UILoadState topUILoadState = null;
             for (int i = ActiveUIViews.Count - 1; i >= 0; i--)
             {
-                maxUILoadState = ActiveUIViews[i];
+                topUILoadState = ActiveUIViews[i];
                 break;
             }
 
-            if (null == maxUILoadState)
+            if (null == topUILoadState)
             {
                 return null;
             }
 
-            return maxUILoadState.UIView;
+            return topUILoadState.UIView;
         }
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace com.bribevex.Context.UI
                 yield break;
             }
 
-            var tempUILoadState = new UILoadState
+            var uiLoadState = new UILoadState
             {
                 UIName = uiName,
                 UIData = uiData,
@@ -440,9 +440,9 @@ namespace com.bribevex.Context.UI
                 yield break;
             }
 
-            tempUILoadState.UIView = uiView;
+            uiLoadState.UIView = uiView;
 
-            uiView.UILoadState = tempUILoadState;
+            uiView.UILoadState = uiLoadState;
             uiView.UIData = uiData;
             uiView.SortingLayerType = uiData.SortingLayerType;
             uiView.UIName = uiName;
@@ -457,18 +457,18 @@ namespace com.bribevex.Context.UI
                     if (uiView.RectTransform.anchorMax != Vector2.one * 0.5f &&
                         uiView.RectTransform.anchorMin != Vector2.one * 0.5f)
                     {
-                        var value = ManagerMediator.ConfigManager.ClientConfig.LiuHaiScreenEdgeDistance;
+                        var edgeDistance = ManagerMediator.ConfigManager.ClientConfig.LiuHaiScreenEdgeDistance;
                         if (ManagerMediator.ScreenDevice.IsLandscape)
                         {
                             uiView.RectTransform.offsetMax =
-                                new Vector2(-value, 0);
-                            uiView.RectTransform.offsetMin = new Vector2(value, 0);
+                                new Vector2(-edgeDistance, 0);
+                            uiView.RectTransform.offsetMin = new Vector2(edgeDistance, 0);
                         }
                         else
                         {
                             uiView.RectTransform.offsetMax =
-                                new Vector2(0, -value);
-                            uiView.RectTransform.offsetMin = new Vector2(0, value);
+                                new Vector2(0, -edgeDistance);
+                            uiView.RectTransform.offsetMin = new Vector2(0, edgeDistance);
                         }
                     }
                 }
@@ -481,7 +481,7 @@ namespace com.bribevex.Context.UI
 
             LogManager.Instance.PrintWatch(LogManager.StopWatchType.UI, "CreateUIView:" + uiName);
             LogManager.Instance.AddatlasObjList(uiLoader.InstanceAsset, uiName);
-            action(tempUILoadState);
+            action(uiLoadState);
         }
 
         public Camera GetUI3DActorCamera(UIDefine.Name id)
@@ -631,12 +631,12 @@ namespace com.bribevex.Context.UI
         /// </summary>
         public T InitUIView<T>(string path, Transform parentTransform) where T : class
         {
-            var obj = RInstancePrefabLoader.Load(path, true, parentTransform).InstanceAsset.TouchAutoInjectUI(typeof(T)) as T;
-            if (obj == null)
+            var uiView = RInstancePrefabLoader.Load(path, true, parentTransform).InstanceAsset.TouchAutoInjectUI(typeof(T)) as T;
+            if (uiView == null)
             {
                 LogManager.LogError(typeof(T), " == null  path: ", path);
             }
-            return obj;
+            return uiView;
         }
     }
 }
