@@ -383,12 +383,12 @@ namespace com.bribevex.Context.UI
                 _uiShowTweens ??= transform.GetComponentsInChildren<UIShowTween>(true);
                 if (null != _uiShowTweens)
                 {
-                    foreach (var t in _uiShowTweens)
+                    foreach (var showTween in _uiShowTweens)
                     {
                         // The old stop callback is cleared so a callback from an earlier play does
                         // not fire again.
-                        t.OnStop = null;
-                        t.PerformActing();
+                        showTween.OnStop = null;
+                        showTween.PerformActing();
                     }
                 }
             }
