@@ -57,8 +57,7 @@ namespace com.bribevex.Context.UI
         {
             base.InitAfterShow();
             // Without a parameter the Warning topic is shown.
-            MessageTextBoxType type = ShowParams.GetParam<MessageTextBoxType>(0, MessageTextBoxType.Warning);
-            SetText(type);
+            SetText(ShowParams.GetParam<MessageTextBoxType>(0, MessageTextBoxType.Warning));
         }
 
         public void SetText(MessageTextBoxType type)
