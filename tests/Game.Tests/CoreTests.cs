@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Saving: the record a restart reads back (issue 5); the common utilities (issue 28).</summary>
+    /// <summary>Saving: the record a restart reads back; the common utilities.</summary>
     public class CoreTests
     {
         [Fact]

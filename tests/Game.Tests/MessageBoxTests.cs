@@ -11,7 +11,7 @@ using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
-    /// <summary>Message boxes, help text, prompts, red points, the banner and the screens nothing opens (issue 15).</summary>
+    /// <summary>Message boxes, help text, prompts, red points, the banner and the screens nothing opens.</summary>
     public class MessageBoxTests
     {
         static UISignalManager Signals => Singleton<UISignalManager>.Instance;

@@ -8,7 +8,7 @@ using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
-    /// <summary>Red packets and cash-out through the cash service stand-in (issue 14).</summary>
+    /// <summary>Red packets and cash-out through the cash service stand-in.</summary>
     public class RedPacketTests
     {
         static UIModel UIModel => Singleton<UIModel>.Instance;

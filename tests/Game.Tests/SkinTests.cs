@@ -9,7 +9,7 @@ using static Game.Tests.GameBoot;
 
 namespace Game.Tests
 {
-    /// <summary>Skins from the game screen: GeXingHua (ball skins, table icons) and Table (issue 13).</summary>
+    /// <summary>Skins from the game screen: GeXingHua (ball skins, table icons) and Table.</summary>
     public class SkinTests
     {
         static UIModel UIModel => Singleton<UIModel>.Instance;

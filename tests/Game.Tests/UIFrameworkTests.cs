@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>How a screen opens, closes and comes back from the cache (issue 6).</summary>
+    /// <summary>How a screen opens, closes and comes back from the cache.</summary>
     public class UIFrameworkTests
     {
         [Fact]
