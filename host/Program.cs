@@ -20,9 +20,9 @@ Console.WriteLine("commands: click NAME | tile X Y | tap X Y | key K | wait SECO
 string line;
 while (!Application.isQuitting && (line = Console.ReadLine()) != null)
 {
-    var a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    if (a.Length == 0) continue;
-    switch (a[0])
+    var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    if (words.Length == 0) continue;
+    switch (words[0])
     {
         case "click":
             var name = line.Trim().Substring(6);
@@ -31,13 +31,13 @@ while (!Application.isQuitting && (line = Console.ReadLine()) != null)
             else if (!EnginePlayer.Click(button)) Console.WriteLine("the tap reached nothing: " + name);
             break;
         case "tile":
-            var tile = Singleton<IdiomModel>.Instance.CurGO?[int.Parse(a[1]), int.Parse(a[2])];
+            var tile = Singleton<IdiomModel>.Instance.CurGO?[int.Parse(words[1]), int.Parse(words[2])];
             if (tile == null) Console.WriteLine("no tile there");
             else EnginePlayer.Tap(tile, ManagerMediator.SceneCamera);
             break;
-        case "tap": EnginePlayer.TapWorld(new Vector3(float.Parse(a[1]), float.Parse(a[2]), 0), ManagerMediator.SceneCamera); break;
-        case "key": EnginePlayer.PressKey(a[1]); break;
-        case "wait": EnginePlayer.RunSeconds(float.Parse(a[1])); break;
+        case "tap": EnginePlayer.TapWorld(new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0), ManagerMediator.SceneCamera); break;
+        case "key": EnginePlayer.PressKey(words[1]); break;
+        case "wait": EnginePlayer.RunSeconds(float.Parse(words[1])); break;
         case "show": break;
         case "quit": Application.Quit(); continue;
         default: Console.WriteLine("unknown command"); continue;
