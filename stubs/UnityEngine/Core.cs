@@ -36,8 +36,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Clone(original, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
-            var copy = (T)Cloner.Clone(original, parent, t => { t.position = position; t.rotation = rotation; });
-            return copy;
+            return (T)Cloner.Clone(original, parent, t => { t.position = position; t.rotation = rotation; });
         }
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
