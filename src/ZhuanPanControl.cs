@@ -34,9 +34,9 @@ public class ZhuanPanControl : MonoBehaviour
     /// <summary>
     /// 开始转盘
     /// </summary>
-    /// <param name="randomTime">旋转圈数</param>
+    /// <param name="spinTime">旋转圈数</param>
     /// <param name="index">停止在项物品的指数 起始为0上按照顺时针往下 指在上面1 右上2以此类推 屏幕视角</param>
-    public void StartTurn(int randomTime, int index, int count)
+    public void StartTurn(int spinTime, int index, int count)
     {
         if (Spinning)
         {
@@ -46,11 +46,11 @@ public class ZhuanPanControl : MonoBehaviour
         _count = count;
 
         _everyAngle = 360f / count;
-        // Negative z turns clockwise on screen; randomTime 3, index 2, count 8 gives -1080 - 90 =
+        // Negative z turns clockwise on screen; spinTime 3, index 2, count 8 gives -1080 - 90 =
         // -1170 degrees.
-        var maxAngle = -360 * randomTime - (index * _everyAngle);
+        var maxAngle = -360 * spinTime - (index * _everyAngle);
 
-        StartCoroutine(SpinTheWheel(randomTime, maxAngle));
+        StartCoroutine(SpinTheWheel(spinTime, maxAngle));
     }
 
     /// <summary>
